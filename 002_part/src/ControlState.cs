@@ -1,0 +1,19 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Stored as its integer value; reordering members changes any state saved in scenes.
+/// </summary>
+[Serializable]
+public enum ControlState
+{
+    WaitingForFirstTouch,
+    WaitingForSecondTouch,
+    MovingCharacter,
+    WaitingForMovement,
+    ZoomingCamera,
+    RotatingCamera,
+    WaitingForNoFingers,
+}
