@@ -147,18 +147,18 @@ public class BomberAI : MonoBehaviour
 			CurrentPlayer.SetActive(false);
 		}
         CutSceneCam.SetActive(true);
-        if (CutSceneCam.GetComponent<SmoothFollow>().enabled == false)
+        if (CutSceneCam.GetComponent<MimeVex.SecondayAngleSmoothFollow>().enabled == false)
         {
-            CutSceneCam.GetComponent<SmoothFollow>().enabled = true;
+            CutSceneCam.GetComponent<MimeVex.SecondayAngleSmoothFollow>().enabled = true;
         }
-         CutSceneCam.GetComponent<SmoothFollow>().target = gameObject.transform;
+         CutSceneCam.GetComponent<MimeVex.SecondayAngleSmoothFollow>().target = gameObject.transform;
         // The camera follows the bomber for 1 s, then holds still for 5 s before Back runs.
         Invoke("bombfocus", 1);
     }
 
     void bombfocus()
     {
-        CutSceneCam.GetComponent<SmoothFollow>().enabled = false;
+        CutSceneCam.GetComponent<MimeVex.SecondayAngleSmoothFollow>().enabled = false;
         Invoke("Back", 5);
     }
 

@@ -35,7 +35,7 @@ public class cutscene2 : MonoBehaviour
 		// The camera follows p1, then p2 at 4 s and p3 at 8 s; at 12 s the sound is muted and ads
 		// are shown.
 		p1.SetActive(true);
-		this.gameObject.GetComponent<SmoothFollow>().target=p1.transform;
+		this.gameObject.GetComponent<MimeVex.SecondayAngleSmoothFollow>().target=p1.transform;
 		Invoke("ch1",4);
 		Invoke("ch2",8);
 		Invoke("ch3",12);
@@ -44,13 +44,13 @@ public class cutscene2 : MonoBehaviour
 	 void ch1()
 	{
 		p2.SetActive(true);
-		this.gameObject.GetComponent<SmoothFollow>().target=p2.transform;
+		this.gameObject.GetComponent<MimeVex.SecondayAngleSmoothFollow>().target=p2.transform;
 	}
 
 	void ch2()
 	{
 		p3.SetActive(true);
-		this.gameObject.GetComponent<SmoothFollow>().target=p3.transform;
+		this.gameObject.GetComponent<MimeVex.SecondayAngleSmoothFollow>().target=p3.transform;
 	}
 	
 	/// <summary>
@@ -58,7 +58,7 @@ public class cutscene2 : MonoBehaviour
 	/// </summary>
 	void ch3()
 	{
-		gui.mfchk =true;
+		LevelResultWindow.MissionFailed =true;
 		fire1.GetComponent<AudioSource>().audio.mute=true;
 		fire2.GetComponent<AudioSource>().audio.mute=true;
 		music.GetComponent<AudioSource>().audio.mute=true;

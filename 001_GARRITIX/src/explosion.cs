@@ -21,7 +21,7 @@ public class explosion : MonoBehaviour
     void Explosion()
     {
         // Adds one to a shared static blast count.
-        gui.Blast++;
+        LevelResultWindow.Blast++;
         Enemies = GameObject.FindGameObjectsWithTag("Enemy");
         Enemies1 = GameObject.FindGameObjectsWithTag("bomber");
         Instantiate(Explosive, transform.position, Quaternion.identity);

@@ -3,9 +3,9 @@ using UnityEngine;
 public class soundCont : MonoBehaviour {
 	void Awake ()
 	{
-		// Menu music plays only when the menu sound flag is on and gui.mfchk is false, checked
-		// once at wake.
-		if(menu.soundbool==true && gui.mfchk==false)
+		// Menu music plays only when the menu sound flag is on and the mission has not failed,
+		// checked once at wake.
+		if(MainMenu.soundbool==true && LevelResultWindow.MissionFailed==false)
 		
 		{
 		audio.Play();		

@@ -186,7 +186,7 @@ public class PlayerFire : MonoBehaviour
 
 	public FirstPersonControl fpcScript;
 
-	public RadarSystem radarScript;
+	public Radar radarScript;
 
 	public bool isPlayBirdsAudio;
 
@@ -425,7 +425,7 @@ public class PlayerFire : MonoBehaviour
 		if (SelWeapon == WEAPON_GUN)
 		{
 			SPlayerProperties.GunMachine.animation.Play("Fire");
-			if (menu.soundbool)
+			if (MainMenu.soundbool)
 			{
 				AudioSource.PlayClipAtPoint(FireSound, transform.position);
 			}
@@ -454,7 +454,7 @@ public class PlayerFire : MonoBehaviour
 			if (DplayerGunBurst > 0)
 			{
 				SPlayerProperties.GunTT.animation.Play("TTFire");
-				if (menu.soundbool)
+				if (MainMenu.soundbool)
 				{
 					AudioSource.PlayClipAtPoint(TTFireSound, transform.position);
 				}
@@ -667,7 +667,7 @@ public class PlayerFire : MonoBehaviour
 												{
 													GameObject impactt = ((GameObject)(Instantiate(concreteEffect, hit.point, transform.rotation)));
 													Destroy(impactt, 0.7f);
-													if (menu.soundbool)
+													if (MainMenu.soundbool)
 													{
 														AudioSource.PlayClipAtPoint(concreteSound, transform.position);
 													}
@@ -678,7 +678,7 @@ public class PlayerFire : MonoBehaviour
 													{
 														GameObject impactt = ((GameObject)(Instantiate(concreteEffect, hit.point, transform.rotation)));
 														Destroy(impactt, 0.7f);
-														if (menu.soundbool)
+														if (MainMenu.soundbool)
 														{
 															AudioSource.PlayClipAtPoint(concreteSound, transform.position);
 														}
@@ -761,7 +761,7 @@ public class PlayerFire : MonoBehaviour
 			int value = Random.Range(0, 2);
 			if (value == 1)
 			{
-				if (menu.soundbool)
+				if (MainMenu.soundbool)
 				{
 					hit.collider.gameObject.animation["Daying_on_back"].layer = 3;
 				}
@@ -776,7 +776,7 @@ public class PlayerFire : MonoBehaviour
 			}
 			else
 			{
-				if (menu.soundbool)
+				if (MainMenu.soundbool)
 				{
 					hit.collider.gameObject.animation["Daying_on_belt"].layer = 4;
 				}
@@ -800,7 +800,7 @@ public class PlayerFire : MonoBehaviour
 			int value = Random.Range(0, 2);
 			if (value == 1)
 			{
-				if (menu.soundbool)
+				if (MainMenu.soundbool)
 				{
 					hit.collider.gameObject.animation["MG_Die_on_back"].layer = 3;
 				}
@@ -811,7 +811,7 @@ public class PlayerFire : MonoBehaviour
 			}
 			else
 			{
-				if (menu.soundbool)
+				if (MainMenu.soundbool)
 				{
 					hit.collider.gameObject.animation["MG_Die_on_belt"].layer = 4;
 				}
@@ -832,7 +832,7 @@ public class PlayerFire : MonoBehaviour
 		if (enemyPower == 0)
 		{
 			hit.collider.enabled = false;
-			if (menu.soundbool)
+			if (MainMenu.soundbool)
 			{
 				hit.collider.gameObject.animation["Daying_lying"].layer = 3;
 			}
@@ -852,7 +852,7 @@ public class PlayerFire : MonoBehaviour
 		if (enemyPower == 0)
 		{
 			hit.collider.enabled = false;
-			if (menu.soundbool)
+			if (MainMenu.soundbool)
 			{
 				Destroy(hit.collider.gameObject);
 			}
@@ -900,7 +900,7 @@ public class PlayerFire : MonoBehaviour
 		source.clip = clip;
 		source.volume = volume;
 		source.minDistance = distance;
-		if (menu.soundbool)
+		if (MainMenu.soundbool)
 		{
 			source.Play();
 			audio.PlayOneShot(clip, 2);

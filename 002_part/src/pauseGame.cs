@@ -6,8 +6,8 @@ using UnityScript.Lang;
 using System.Runtime.CompilerServices;
 
 /// <summary>
-/// Pause state lives in static p and is mirrored in pausecontroller.p1. Every path that changes one
-/// sets the other.
+/// Pause state lives in static p and is mirrored in pausecontroller.DebugPaused. Every path that
+/// changes one sets the other.
 /// </summary>
 [Serializable]
 public class pauseGame : MonoBehaviour
@@ -35,8 +35,8 @@ public class pauseGame : MonoBehaviour
     public virtual void Update()
     {
         bool equalsCheck = true;
-        // Escape does nothing while gui.mschk or gui.mfchk is set.
-        if (Input.GetKeyDown(KeyCode.Escape) && !(bool)(gui.mschk) && !(bool)(gui.mfchk))
+        // Escape does nothing while a mission result (success or failure) is set.
+        if (Input.GetKeyDown(KeyCode.Escape) && !(bool)(LevelResultWindow.MissionSucceeded) && !(bool)(LevelResultWindow.MissionFailed))
         {
             // Deactivating act_cam while pausing makes Find return null afterwards, so the next
             // Escape falls through to the resume branch.
@@ -46,7 +46,7 @@ public class pauseGame : MonoBehaviour
                 ((AudioSource)this.fire2.GetComponent(typeof(AudioSource))).audio.mute = true;
                 ((AudioSource)this.music.GetComponent(typeof(AudioSource))).audio.mute = true;
                 pauseGame.p = true;
-                pausecontroller.p1 = true;
+                pausecontroller.DebugPaused = true;
                 this.act_cam.active = false;
                 AdsManager.ShowHeyzapInterstitial();
                 AdsManager.ShowBanner();
@@ -62,7 +62,7 @@ public class pauseGame : MonoBehaviour
                     ((AudioSource)this.fire2.GetComponent(typeof(AudioSource))).audio.mute = false;
                     ((AudioSource)this.music.GetComponent(typeof(AudioSource))).audio.mute = false;
                     pauseGame.p = false;
-                    pausecontroller.p1 = false;
+                    pausecontroller.DebugPaused = false;
                     this.act_cam.active = true;
                     Time.timeScale = 1.0F;
                 }
@@ -76,13 +76,13 @@ public class pauseGame : MonoBehaviour
         // GUI.Button comes first, so the button is drawn every pass and the other conditions are
         // checked only on a click. Its size uses width on both sides to stay square, and 0.93 +
         // 0.065 keeps it inside the screen.
-        if (GUI.Button(new Rect(Screen.width * 0.93F, Screen.height * 0.0001F, Screen.width * 0.065F, Screen.width * 0.065F), this.btnPause, string.Empty) && !(bool)pauseGame.p && !(bool)(gui.mschk) && !(bool)(gui.mfchk) && (bool)GameObject.Find("AS_ActionCamera") && !((Camera)GameObject.Find("AS_ActionCamera").GetComponent(typeof(Camera))).enabled)
+        if (GUI.Button(new Rect(Screen.width * 0.93F, Screen.height * 0.0001F, Screen.width * 0.065F, Screen.width * 0.065F), this.btnPause, string.Empty) && !(bool)pauseGame.p && !(bool)(LevelResultWindow.MissionSucceeded) && !(bool)(LevelResultWindow.MissionFailed) && (bool)GameObject.Find("AS_ActionCamera") && !((Camera)GameObject.Find("AS_ActionCamera").GetComponent(typeof(Camera))).enabled)
         {
             ((AudioSource)this.fire1.GetComponent(typeof(AudioSource))).audio.mute = true;
             ((AudioSource)this.fire2.GetComponent(typeof(AudioSource))).audio.mute = true;
             ((AudioSource)this.music.GetComponent(typeof(AudioSource))).audio.mute = true;
             pauseGame.p = true;
-            pausecontroller.p1 = true;
+            pausecontroller.DebugPaused = true;
             this.act_cam.active = false;
             AdsManager.ShowHeyzapInterstitial();
             AdsManager.ShowBanner();
@@ -110,7 +110,7 @@ public class pauseGame : MonoBehaviour
             AdsManager.HideBanner();
             Time.timeScale = 1.0F;
             pauseGame.p = false;
-            pausecontroller.p1 = false;
+            pausecontroller.DebugPaused = false;
         }
         if (GUI.Button(new Rect(Screen.width * 0.475F, Screen.height * 0.45F, Screen.width * 0.125F, Screen.width * 0.125F), this.btnMenu, string.Empty))
         {
@@ -120,7 +120,7 @@ public class pauseGame : MonoBehaviour
             Application.LoadLevel(0);
             Time.timeScale = 1.0F;
             pauseGame.p = false;
-            pausecontroller.p1 = false;
+            pausecontroller.DebugPaused = false;
         }
         if (GUI.Button(new Rect(Screen.width * 0.29F, Screen.height * 0.45F, Screen.width * 0.125F, Screen.width * 0.125F), this.btnRestart, string.Empty))
         {
@@ -128,7 +128,7 @@ public class pauseGame : MonoBehaviour
             Application.LoadLevel(Application.loadedLevel);
             Time.timeScale = 1.0F;
             pauseGame.p = false;
-            pausecontroller.p1 = false;
+            pausecontroller.DebugPaused = false;
         }
     }
 

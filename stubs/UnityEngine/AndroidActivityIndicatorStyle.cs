@@ -1,0 +1,4 @@
+// Stand-in of Unity's AndroidActivityIndicatorStyle (engine stand-in).
+namespace UnityEngine;
+
+public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0, InversedLarge = 1, Small = 2, InversedSmall = 3 }

@@ -1,0 +1,6 @@
+// Stand-in of Unity's ExecuteInEditMode attribute (engine stand-in).
+using System;
+
+namespace UnityEngine;
+
+public sealed class ExecuteInEditMode : Attribute { }

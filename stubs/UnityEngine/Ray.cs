@@ -1,0 +1,9 @@
+// Stand-in of Unity's Ray (engine stand-in).
+namespace UnityEngine;
+
+public struct Ray
+{
+	public Vector3 origin;
+	public Vector3 direction;
+	public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+}
