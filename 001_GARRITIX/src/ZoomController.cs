@@ -50,8 +50,8 @@ public class ZoomController : MonoBehaviour
                  zoom.IndexZoom = 2;
             }
 
-            // A value of exactly 4 matches no band, so the previous index is kept.
-            if (vSliderValue >= 3 && vSliderValue < 4)
+            // The top band includes the slider's top, exactly 4.
+            if (vSliderValue >= 3 && vSliderValue <= 4)
             {
                zoom.IndexZoom = 3;
             }

@@ -856,6 +856,7 @@ public class PlayerFire : MonoBehaviour
 			{
 				Destroy(hit.collider.gameObject);
 			}
+			enemyPower = 2;
 		}
 	}
 

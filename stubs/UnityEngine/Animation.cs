@@ -18,10 +18,13 @@ public class Animation : Behaviour
 
 	public bool Play(string animation) => Play(animation, PlayMode.StopSameLayer);
 
-	/// <summary>A state already playing goes on from where it is, as in Unity.</summary>
+	/// <summary>A state already playing goes on from where it is, as in Unity; on an inactive object
+	/// nothing plays.</summary>
 	public bool Play(string animation, PlayMode mode)
 	{
 		var state = this[animation];
+		if (!gameObject.activeInHierarchy)
+			return false;
 		if (state == null)
 		{
 			Host.Log($"The animation state {animation} could not be played because it couldn't be found!");

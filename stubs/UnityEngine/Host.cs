@@ -232,11 +232,16 @@ public static class Host
 		foreach (var m in Running())
 			if (Runs(m) && m.started)
 				Call(m, "LateUpdate");
-		GUI.drawn.Clear();
-		foreach (var m in Running())
-			if (Runs(m) && m.started)
-				Call(m, "OnGUI");
-		GUI.click = null;
+		// A click is its own GUI event pass before the repaint pass that the frame shows, as in Unity.
+		for (bool repaint = GUI.click == null; ; repaint = true)
+		{
+			GUI.drawn.Clear();
+			foreach (var m in Running())
+				if (Runs(m) && m.started)
+					Call(m, "OnGUI");
+			GUI.click = null;
+			if (repaint) break;
+		}
 		foreach (var d in doomed.Where(d => d.at <= Time.time).ToList())
 		{
 			doomed.Remove(d);

@@ -105,13 +105,11 @@ namespace MimeVex
          */
         public static void Caliberate()
         {
-            // Stores the negated current reading as the offset, so a steady device reads zero on x
-            // and y right after calibration.
+            // Stores the negated current reading as the offset, so a steady device reads zero on x,
+            // y and z right after calibration.
             CaliberationX       = -Input.acceleration.x;
             CaliberationY       = -Input.acceleration.y;
-            // Unlike x and y, z keeps the reading's sign, so z reads twice the resting value
-            // rather than zero.
-            CaliberationZ       =  Input.acceleration.z;
+            CaliberationZ       = -Input.acceleration.z;
         }
     }
 }
