@@ -62,6 +62,8 @@ public static class Host
 		log.Clear();
 		errors.Clear();
 		PlayerPrefs.values.Clear();
+		Input.acceleration = Vector3.zero;
+		screen = new List<string>();
 		Time.time = 0;
 		Time.timeScale = 1;
 	}

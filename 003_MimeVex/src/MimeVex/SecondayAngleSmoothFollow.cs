@@ -66,7 +66,9 @@ namespace MimeVex
 			if (!target)
 				return;
 
-			if (target != null && secondaryViewTarget == null)
+			// A target assigned from outside (neither view's) gets its own helper and becomes the
+			// primary view.
+			if (target != primaryViewTarget && target != secondaryViewTarget)
 			{
 				CreateGameObjects();
 			}
