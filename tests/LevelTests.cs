@@ -83,7 +83,7 @@ public class LevelTests
 	{
 		var bomber = Play.Find("Bomber");
 		Play.Do("wait 20.1");
-		Assert.Equal(new Vector3(10, 0, 28), bomber.GetComponent<NavMeshAgent>().destination);
+		Assert.True(new Vector3(10, 0, 28) == bomber.GetComponent<NavMeshAgent>().destination);
 		while (!bomber.animation.IsPlaying("Bomb_fit"))
 			Play.Do("wait 0.02");
 		Assert.Equal(0.7f, Time.timeScale);
@@ -91,9 +91,9 @@ public class LevelTests
 		Vector3 stop = bomber.transform.position;
 
 		Play.Do("wait 7.3");
-		Assert.Equal(stop, bomber.transform.position);
+		Assert.True(stop == bomber.transform.position);
 		var bomb = Play.Find("Bomb(Clone)");
-		Assert.Equal(new Vector3(9.5f, 0, 28.5f), bomb.transform.position);
+		Assert.True(new Vector3(9.5f, 0, 28.5f) == bomb.transform.position);
 		Assert.Equal(180f, bomb.transform.eulerAngles.y, 1);
 		Assert.Null(bomber.transform.Find("Bip01/Bip01_Spine/Bip01_Spine1/Bip01_Spine2/Magnetic bomb prefab"));
 		Assert.All(bomber.GetComponent<Status>().deadbody, body => Assert.Equal("BomberDead", body.name));
@@ -105,7 +105,7 @@ public class LevelTests
 		Assert.Equal("thisbomber", bomber.tag);
 
 		Play.Do("wait 1.5");
-		Assert.Equal(new Vector3(0, 0, 50), bomber.GetComponent<NavMeshAgent>().destination);
+		Assert.True(new Vector3(0, 0, 50) == bomber.GetComponent<NavMeshAgent>().destination);
 		Play.Do("wait 7");
 		Assert.False(Play.Find("BomberCam").activeSelf);
 		Assert.True(Play.Find("Sniper1").activeSelf);

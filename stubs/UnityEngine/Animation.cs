@@ -42,6 +42,12 @@ public class Animation : Behaviour
 	public void CrossFade(string animation, float fadeLength) => Play(animation);
 	public void Stop(string name) { if (this[name] != null) this[name].playing = false; }
 
+	internal void StopAll()
+	{
+		foreach (var s in states.Values)
+			s.playing = false;
+	}
+
 	internal void Advance(float deltaTime)
 	{
 		foreach (var s in states.Values.Where(s => s.playing))

@@ -36,6 +36,8 @@ public sealed class GameObject : Object
 		isActive = value;
 		if (!was && activeInHierarchy)
 			Host.Wake(this);
+		if (was && !activeInHierarchy)
+			Host.Sleep(this);
 	}
 
 	public Animation animation => GetComponent<Animation>();

@@ -124,6 +124,17 @@ public static class Host
 			Wake(child.gameObject);
 	}
 
+	/// <summary>An object that goes inactive stops its animations and sounds, as in Unity.</summary>
+	internal static void Sleep(GameObject g)
+	{
+		foreach (var a in g.All<Animation>())
+			a.StopAll();
+		foreach (var s in g.All<AudioSource>())
+			s.Stop();
+		foreach (var child in g.transform.children)
+			Sleep(child.gameObject);
+	}
+
 	internal static void Wake(MonoBehaviour m)
 	{
 		if (building) return;
