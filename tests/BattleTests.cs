@@ -161,17 +161,15 @@ public class BattleTests
 		Assert.False(Play.Shows("gui slider"));
 		Play.Do("zoom", "wait 0.02");
 		Assert.True(Play.Shows("gui slider (12.8, 396, 128, 288)"));
-		var bands = new[] { (680, 0), (600, 1), (520, 2), (450, 3), (400, 3), (396, 3) };
+		var bands = new[] { (680, 0), (396, 3), (600, 1), (520, 2), (450, 3) };
 		foreach (var (y, index) in bands)
 		{
-			gun.IndexZoom = -1;
 			Play.Do($"click 70 {y}");
 			Assert.Equal(index, gun.IndexZoom);
 		}
 		Play.Get<Camera>("AS_ActionCamera").enabled = true;
-		gun.IndexZoom = -1;
 		Play.Do("click 70 680");
-		Assert.Equal(-1, gun.IndexZoom);
+		Assert.Equal(3, gun.IndexZoom);
 	}
 
 	[Fact]
