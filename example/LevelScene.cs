@@ -62,7 +62,7 @@ public static class LevelScene
 		idle.StaticAnimations = new[] { Build.Motion("Idle"), Build.Motion("Fire_squat") };
 		idle.runAnim = Build.Motion("Run_Rifle");
 		idle.myFlash = idle.transform.Find("Flash").gameObject;
-		Enemy("EnemyShooter", -5, 20).AddComponent<EnemyRaycastShooterAI>().Player = sniper2;
+		Enemy("EnemyShooter", 8, 18).AddComponent<EnemyRaycastShooterAI>().Player = sniper2;
 		Enemy("EnemyWalker", 15, 40, true).AddComponent<tar>().targ = waypoints[1].gameObject;
 
 		var bomberCam = Build.Object("BomberCam", 0, 5, 0, active: false);
