@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The stand-in's frame loop running a small scene of the project's scripts.</summary>
+/// <summary>The stand-in's frame loop running the example's scenes of the project's scripts.</summary>
 public class EngineTests
 {
 	[Fact]
@@ -16,6 +16,18 @@ public class EngineTests
 		Assert.NotEqual(start, walker.transform.position);
 		Play.Do("wait 0.2");
 		Assert.True(cover.activeSelf);
+	}
+
+	[Theory]
+	[InlineData("menu")]
+	[InlineData("level")]
+	[InlineData("traffic")]
+	[InlineData("ads")]
+	public void EachSceneBuildsAndRunsWithoutAnError(string level)
+	{
+		Play.Start(level);
+		Play.Do("wait 90");
+		Assert.Equal(System.Array.IndexOf(Game.Levels, level), Application.loadedLevel);
 		Assert.Empty(Host.errors);
 	}
 }
