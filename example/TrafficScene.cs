@@ -27,11 +27,11 @@ public static class TrafficScene
 		var data = Build.Object("PlayerData", 0, 0, 0);
 		data.AddComponent<PlayerProperties>().enabled = false;
 
-		MakeButton("PauseButton", 880, 560, 60, 60, Button.ButtonActions.PauseGame, null, null);
-		MakeButton("ResumeButton", 800, 560, 60, 60, Button.ButtonActions.ResumeGame, null, null);
-		MakeButton2("MenuButton", 20, 20, 100, 50, Button2.ButtonActions.LoadScene, "menu", null);
-		MakeButton2("MoreButton", 140, 20, 100, 50, Button2.ButtonActions.OpenURL, "https://play.google.com/store/apps/developer?id=Sample%20Developer", null);
-		MakeButton2("SaveButton", 260, 20, 100, 50, Button2.ButtonActions.CallFuntion, "savePlayerProperties", data);
+		AddButton<Button>("PauseButton", 880, 560, 60, 60, Button.ButtonActions.PauseGame);
+		AddButton<Button>("ResumeButton", 800, 560, 60, 60, Button.ButtonActions.ResumeGame);
+		AddButton<Button2>("MenuButton", 20, 20, 100, 50, Button2.ButtonActions.LoadScene, "menu");
+		AddButton<Button2>("MoreButton", 140, 20, 100, 50, Button2.ButtonActions.OpenURL, "https://play.google.com/store/apps/developer?id=Sample%20Developer");
+		AddButton<Button2>("SaveButton", 260, 20, 100, 50, Button2.ButtonActions.CallFuntion, "savePlayerProperties", data);
 
 		var toggle = Build.Object("SoundToggle", 0, 0, 0).AddComponent<ToggleButton>();
 		toggle.dimensions = new Rect(20, 560, 60, 60);
@@ -42,22 +42,13 @@ public static class TrafficScene
 		toggle.GetterMethod = "IsMute";
 	}
 
-	static void MakeButton(string name, float x, float y, float w, float h, Button.ButtonActions action, string value, GameObject receiver)
+	/// <summary>A Button or Button2: both take the same fields, each with its own action type.</summary>
+	static void AddButton<T>(string name, float x, float y, float w, float h, object action, string value = null, GameObject receiver = null) where T : MonoBehaviour
 	{
-		var b = Build.Object(name, 0, 0, 0).AddComponent<Button>();
+		dynamic b = Build.Object(name, 0, 0, 0).AddComponent<T>();
 		b.dimensions = new Rect(x, y, w, h);
 		b.normalTexture = Build.Art(name);
-		b.action = action;
-		b.SceneNameOrURL = value;
-		b.ClassReference = receiver;
-	}
-
-	static void MakeButton2(string name, float x, float y, float w, float h, Button2.ButtonActions action, string value, GameObject receiver)
-	{
-		var b = Build.Object(name, 0, 0, 0).AddComponent<Button2>();
-		b.dimensions = new Rect(x, y, w, h);
-		b.normalTexture = Build.Art(name);
-		b.action = action;
+		b.action = (dynamic)action;
 		b.SceneNameOrURL = value;
 		b.ClassReference = receiver;
 	}

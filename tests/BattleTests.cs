@@ -8,6 +8,18 @@ public class BattleTests
 {
 	public BattleTests() => Play.Start("level");
 
+	/// <summary>The sniper loses 1 health a frame, and nothing while the action camera is on.</summary>
+	static void HurtEachFrameWhileTheActionCameraIsOff(string sniper)
+	{
+		var health = Play.Get<Sniper_Health>(sniper);
+		float before = health.Health;
+		Play.Do("wait 0.1");
+		Assert.Equal(before - 5, health.Health);
+		Play.Get<Camera>("AS_ActionCamera").enabled = true;
+		Play.Do("wait 0.1");
+		Assert.Equal(before - 5, health.Health);
+	}
+
 	static void WaitFor(GameObject enemy, string clip)
 	{
 		for (int i = 0; i < 1000 && !enemy.animation.IsPlaying(clip); i++)
@@ -27,13 +39,7 @@ public class BattleTests
 		Assert.True(Vector3.Distance(enemy.transform.position, ai.currentDest.position) < 1);
 		Play.Do("wait 0.02");
 		Assert.True(enemy.transform.Find("Flash").gameObject.activeSelf);
-		var health = Play.Get<Sniper_Health>("Sniper1");
-		float before = health.Health;
-		Play.Do("wait 0.1");
-		Assert.Equal(before - 5, health.Health);
-		Play.Get<Camera>("AS_ActionCamera").enabled = true;
-		Play.Do("wait 0.1");
-		Assert.Equal(before - 5, health.Health);
+		HurtEachFrameWhileTheActionCameraIsOff("Sniper1");
 	}
 
 	[Fact]
@@ -83,15 +89,9 @@ public class BattleTests
 	public void TheRaycastShooterFacesItsPlayerAndHurtsItEachFrameWhileTheLineIsClear()
 	{
 		Play.Do("key F2", "wait 0.1");
-		var health = Play.Get<Sniper_Health>("Sniper2");
-		float before = health.Health;
-		Play.Do("wait 0.1");
-		Assert.Equal(before - 5, health.Health);
 		var shooter = Play.Find("EnemyShooter").transform;
 		Assert.Equal(Quaternion.LookRotation(new Vector3(3, 0, 0) - shooter.position).eulerAngles.y, shooter.eulerAngles.y, 1);
-		Play.Get<Camera>("AS_ActionCamera").enabled = true;
-		Play.Do("wait 0.1");
-		Assert.Equal(before - 5, health.Health);
+		HurtEachFrameWhileTheActionCameraIsOff("Sniper2");
 	}
 
 	[Fact]
