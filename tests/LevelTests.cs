@@ -102,6 +102,7 @@ public class LevelTests
 		Assert.True(Play.Find("BomberCam").activeSelf);
 		Assert.Equal(bomber.transform, Play.Get<MimeVex.SecondayAngleSmoothFollow>("BomberCam").target);
 		Assert.False(Play.Find("Sniper1").activeSelf);
+		Assert.False(Play.Find("Bomber1").activeSelf);
 		Assert.Equal("thisbomber", bomber.tag);
 
 		Play.Do("wait 1.5");
@@ -109,6 +110,7 @@ public class LevelTests
 		Play.Do("wait 7");
 		Assert.False(Play.Find("BomberCam").activeSelf);
 		Assert.True(Play.Find("Sniper1").activeSelf);
+		Assert.True(Play.Find("Bomber1").activeSelf);
 		Assert.Equal(1f, Time.timeScale);
 		Play.Do("wait 1.1");
 		Assert.Null(Play.Find("Bomber"));
@@ -125,6 +127,19 @@ public class LevelTests
 		Assert.False(Play.Find("BomberCam").activeSelf);
 		Assert.True(bomber.animation.IsPlaying("Crouch"));
 		Assert.Equal("bomber", bomber.tag);
+	}
+
+	[Fact]
+	public void OnlyOneBomberCutsceneRunsAtATime()
+	{
+		var bomber = Play.Find("Bomber");
+		Play.Do("wait 20.1");
+		BomberAI.CutScene = true;
+		while (!bomber.animation.IsPlaying("Bomb_fit"))
+			Play.Do("wait 0.02");
+		Play.Do("wait 8");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(Play.Find("BomberCam").activeSelf);
 	}
 
 	[Fact]
