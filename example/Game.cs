@@ -34,6 +34,8 @@ public static class Game
 		string[] w = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
 		string arg = w.Length > 1 ? w[1].Trim() : "";
 		float[] n = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(s => float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : float.NaN).ToArray();
+		if (n.Any(float.IsNaN))
+			n = new float[0];
 		switch (w.Length == 0 ? "" : w[0])
 		{
 			case "": break;

@@ -224,6 +224,13 @@ public static class Host
 
 	static bool Runs(MonoBehaviour m) => m && m.enabled && m.gameObject.activeInHierarchy;
 
+	static void Broadcast(string method)
+	{
+		foreach (var m in Running())
+			if (Runs(m) && m.started)
+				Call(m, method);
+	}
+
 	/// <summary>One frame of 0.02 s of unscaled time.</summary>
 	public static void Frame()
 	{
@@ -238,20 +245,14 @@ public static class Host
 				m.started = true;
 				Call(m, "Start");
 			}
-		foreach (var m in Running())
-			if (Runs(m) && m.started)
-				Call(m, "Update");
+		Broadcast("Update");
 		Timers();
-		foreach (var m in Running())
-			if (Runs(m) && m.started)
-				Call(m, "LateUpdate");
+		Broadcast("LateUpdate");
 		// A click is its own GUI event pass before the repaint pass that the frame shows, as in Unity.
 		for (bool repaint = GUI.click == null; ; repaint = true)
 		{
 			GUI.drawn.Clear();
-			foreach (var m in Running())
-				if (Runs(m) && m.started)
-					Call(m, "OnGUI");
+			Broadcast("OnGUI");
 			GUI.click = null;
 			if (repaint) break;
 		}
