@@ -55,9 +55,9 @@ public static class GUI
 	public static float VerticalSlider(Rect position, float value, float topValue, float bottomValue)
 	{
 		Rect r = Place(position);
-		if (click != null && r.Contains(click.Value))
-			value = Mathf.Lerp(topValue, bottomValue, (click.Value.y - r.y) / r.height);
-		Clicked(r);
+		Vector2? at = click;
+		if (Clicked(r))
+			value = Mathf.Lerp(topValue, bottomValue, (at.Value.y - r.y) / r.height);
 		drawn.Add($"slider {r} {value:0.##}");
 		return value;
 	}
