@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The sniper kit's part, played by the example: a bullet flies straight at its target and tells the
 /// action preset what it sees, as the kit's bullet does (first sight at once, the target near within
-/// 10 units, then the hit). It does no damage: that is the kit's, not the game's.
+/// 10 units, then the hit). As the kit's bullet does, a hit kills a target that carries the kit's
+/// Status: one of its dead bodies takes its place.
 /// </summary>
 public class KitBullet : MonoBehaviour
 {
@@ -34,6 +35,12 @@ public class KitBullet : MonoBehaviour
 		}
 		transform.position = target.transform.position;
 		preset.TargetHited(bullet, target, target.transform.position);
+		var status = target.GetComponent<Status>();
+		if (status != null)
+		{
+			Instantiate(status.deadbody[Random.Range(0, status.deadbody.Length)], target.transform.position, target.transform.rotation);
+			Destroy(target.gameObject);
+		}
 		Destroy(gameObject);
 	}
 }

@@ -8,8 +8,8 @@ using UnityEngine;
 /// </summary>
 public static class LevelScene
 {
-	/// <summary>The enemy soldiers' waypoints.</summary>
-	static readonly Vector3[] Waypoints = { new Vector3(-8, 0, 22), new Vector3(0, 0, 26), new Vector3(8, 0, 22) };
+	/// <summary>The enemy soldiers' waypoints; the third is within a blast of BombTarget1's bomb.</summary>
+	static readonly Vector3[] Waypoints = { new Vector3(-8, 0, 22), new Vector3(0, 0, 26), new Vector3(8, 0, 24) };
 
 	public static void Create()
 	{
@@ -38,38 +38,38 @@ public static class LevelScene
 		Target("LyingSniper", -20, 8, "SniperLyingEnemy", "Daying_lying");
 		Target("MetalDrum", -17, 5, "Metal");
 
+		var enemyDead = Build.Prefab("EnemyDead");
 		var waypoints = new Transform[Waypoints.Length];
 		for (int i = 0; i < waypoints.Length; i++)
 			waypoints[i] = Build.Object("Waypoint" + (i + 1), Waypoints[i].x, 0, Waypoints[i].z).transform;
-		var rifle = Enemy("EnemyRifle", 0, 30).AddComponent<ECFG5AI>();
+		var rifle = Enemy("EnemyRifle", enemyDead, 0, 30).AddComponent<ECFG5AI>();
 		rifle.AllDestinations = waypoints;
 		rifle.currentDest = waypoints[0];
 		rifle.Target = sniper1;
 		rifle.runAnim = Build.Motion("Run_Rifle");
 		rifle.myFlash = rifle.transform.Find("Flash").gameObject;
 		rifle.speed = 2;
-		var nav = Enemy("EnemyNav", 12, 32, true).AddComponent<ERFG4AI>();
+		var nav = Enemy("EnemyNav", enemyDead, 12, 32, true).AddComponent<ERFG4AI>();
 		nav.AllDestinations = waypoints;
 		nav.currentDest = waypoints[2];
 		nav.navAgent = nav.GetComponent<NavMeshAgent>();
 		nav.Target = player1;
 		nav.runAnim = Build.Motion("Run_Rifle");
 		nav.myFlash = nav.transform.Find("Flash").gameObject;
-		var idle = Enemy("EnemyIdle", -12, 32, true).AddComponent<ERG2AI>();
+		var idle = Enemy("EnemyIdle", enemyDead, -12, 32, true).AddComponent<ERG2AI>();
 		idle.AllDestinations = waypoints;
 		idle.currentDest = waypoints[0];
 		idle.navAgent = idle.GetComponent<NavMeshAgent>();
 		idle.StaticAnimations = new[] { Build.Motion("Idle"), Build.Motion("Fire_squat") };
 		idle.runAnim = Build.Motion("Run_Rifle");
 		idle.myFlash = idle.transform.Find("Flash").gameObject;
-		Enemy("EnemyShooter", 8, 18).AddComponent<EnemyRaycastShooterAI>().Player = sniper2;
-		Enemy("EnemyWalker", 15, 40, true).AddComponent<tar>().targ = waypoints[1].gameObject;
+		Enemy("EnemyShooter", enemyDead, 8, 18).AddComponent<EnemyRaycastShooterAI>().Player = sniper2;
+		Enemy("EnemyWalker", enemyDead, 15, 40, true).AddComponent<tar>().targ = waypoints[1].gameObject;
 
 		var bomberCam = Build.Object("BomberCam", 0, 5, 0, active: false);
 		bomberCam.AddComponent<Camera>();
 		bomberCam.AddComponent<SecondayAngleSmoothFollow>();
 		var explosionFx = Build.Prefab("Explosion");
-		var enemyDead = Build.Prefab("EnemyDead");
 		var bomberDead = Build.Prefab("BomberDead");
 		var bomb = Build.Prefab("Bomb");
 		var blast = bomb.AddComponent<explosion>();
@@ -241,13 +241,15 @@ public static class LevelScene
 		return soldier;
 	}
 
-	static GameObject Enemy(string name, float x, float z, bool agent = false)
+	/// <summary>An enemy soldier that a kit bullet kills, leaving the dead body.</summary>
+	static GameObject Enemy(string name, GameObject dead, float x, float z, bool agent = false)
 	{
 		var enemy = Build.Object(name, x, 0, z, "Enemy");
 		Build.Sphere(enemy);
 		if (agent)
 			enemy.AddComponent<NavMeshAgent>().speed = 3;
 		enemy.AddComponent<AS_BulletHiter>();
+		enemy.AddComponent<Status>().deadbody = new[] { dead };
 		Build.Animations(enemy, Build.Motion("Run_Rifle", 1, true), Build.Motion("Shot_Rifle", 1, true), Build.Motion("Idle", 2), Build.Motion("Fire_squat", 2));
 		Build.Object("Flash", 0, 1.5f, 0.5f, active: false, parent: enemy);
 		return enemy;

@@ -1,4 +1,5 @@
-// Replacement of the sniper kit's character status (outside code): the bodies it leaves on death.
+// Replacement of the sniper kit's character status (outside code): the bodies it leaves on death,
+// one of which takes its place when a kit bullet hits it (example/KitBullet.cs).
 using UnityEngine;
 
 public class Status : MonoBehaviour

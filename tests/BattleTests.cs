@@ -177,6 +177,7 @@ public class BattleTests
 	{
 		var camera = Play.Find("AS_ActionCamera");
 		var action = camera.GetComponent<AS_ActionCamera>();
+		var target = Play.Find("EnemyRifle");
 		Play.Do("wait 0.1", "shoot EnemyRifle");
 		var bullet = Play.Find("KitBullet").transform;
 		Assert.True(bullet.position - bullet.forward == camera.transform.position);
@@ -196,7 +197,7 @@ public class BattleTests
 		Play.Do("wait 0.02");
 		Assert.Equal(0.05f, Time.timeScale);
 		Assert.True(place == camera.transform.position);
-		Assert.Equal(Play.Find("EnemyRifle"), action.ObjectLookAt);
+		Assert.Same(target, action.ObjectLookAt);
 		Play.Do("wait 1.5");
 		Assert.Equal(1f, Time.timeScale);
 		Play.Do("wait 1.5");

@@ -169,13 +169,23 @@ public class LevelTests
 		Assert.DoesNotContain(Host.Objects, g => g.name == "EnemyDead(Clone)");
 	}
 
+	/// <summary>Kit shots from Sniper1 kill three of the five enemy soldiers, each leaving its body.</summary>
+	static void ShootThreeEnemies()
+	{
+		foreach (var name in new[] { "EnemyRifle", "EnemyIdle", "EnemyShooter" })
+		{
+			int bodies = Host.Objects.Count(g => g.name == "EnemyDead(Clone)");
+			Play.Do("shoot " + name, "wait 4");
+			Assert.Null(Play.Find(name));
+			Assert.Equal(bodies + 1, Host.Objects.Count(g => g.name == "EnemyDead(Clone)"));
+		}
+	}
+
 	[Fact]
-	public void TwoOrFewerEnemiesLeftWinOnceWithItsAdsAndMutedSound()
+	public void KitShotsLeavingTwoEnemiesWinOnceWithItsAdsAndMutedSound()
 	{
 		Play.Do("wait 0.1");
-		foreach (var name in new[] { "EnemyRifle", "EnemyNav", "EnemyIdle" })
-			Object.Destroy(Play.Find(name));
-		Play.Do("wait 0.5");
+		ShootThreeEnemies();
 		Assert.True(LevelResultWindow.MissionSucceeded);
 		Assert.True(Play.Shows("gui window 2"));
 		Assert.True(Play.Shows("mission succeeded"));
@@ -186,6 +196,10 @@ public class LevelTests
 		LevelResultWindow.PlayerDown = 2;
 		Play.Do("wait 0.1");
 		Assert.False(Play.Find("CutsceneCamera").activeSelf);
+		Play.Do("click 508 476", "wait 0.1");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.False(Play.Shows("gui window 2"));
+		ShootThreeEnemies();
 		Play.Do("click 784 476");
 		Assert.Equal(0, Application.loadedLevel);
 	}
