@@ -115,7 +115,7 @@ public class SoldierTests
 	[Fact]
 	public void TwoHitEnemiesShareOneCounterAndDieWithTheirAnimation()
 	{
-		Play.Do("key F", "wait 0.2");
+		Play.Do(MachineGun, "key F", "wait 0.2");
 		Assert.Equal(999.9999f, PlayerProperties.playerHealth);
 		Assert.False(Play.Find("HealthPack").activeSelf);
 		var rifle = Play.Find("RifleGuard");
@@ -140,6 +140,7 @@ public class SoldierTests
 	[Fact]
 	public void ASniperEnemysDeathPutsTheSharedCounterBack()
 	{
+		Play.Do(MachineGun);
 		Play.Find("LyingSniper").tag = "SniperEnemy";
 		Play.Find("LyingSniper").transform.position = new Vector3(-23, 0, 3);
 		Aim("Player1", "LyingSniper");
@@ -155,25 +156,31 @@ public class SoldierTests
 	}
 
 	[Fact]
-	public void MetalLeavesItsEffectForASecond()
+	public void MetalLeavesItsEffectForASecondAndRecoilSettlesSoEveryShotHitsIt()
 	{
 		Play.Do("key F4", "wait 0.1", "key F");
 		Assert.NotNull(Play.Find("MetalHit(Clone)"));
 		Play.Do("wait 1.1");
 		Assert.Null(Play.Find("MetalHit(Clone)"));
+		Play.Do(MachineGun);
+		for (int i = 0; i < 14; i++)
+			Play.Do("key F", "wait 1.1");
+		Assert.Equal(15, Host.log.Count(l => l == "Metal"));
+		Assert.Equal(0f, Play.Find("Player2").transform.position.y);
 	}
 
 	[Fact]
-	public void TheLastChosenGunIsRestoredAndTheIdleSoldierBreathes()
+	public void AFreshStartFiresThePistolAndTheChosenGunIsRestoredAfterRestart()
 	{
 		Assert.True(Play.Find("BreathAnim").animation.IsPlaying("IdleBreath"));
-		foreach (var gun in new[] { 1, 2 })
+		Play.Do("key F");
+		Assert.Equal(7, fire.DplayerGunBurst);
+		Assert.Equal(30, fire.playerGunBurst);
+		foreach (var (button, gun) in new[] { (MachineGun, 2), (Pistol, 1) })
 		{
-			Play.Start("level");
-			PlayerPrefs.SetInt("SelectedGun", gun);
-			Play.Do("key F4", "wait 0.1");
-			var properties = Play.Get<PlayerProperties>("Player2");
-			Assert.Equal(gun, Play.Get<PlayerFire>("Player2").SelWeapon);
+			Play.Do("wait 1.1", button, "key Escape", "click 643 476", "wait 0.1", "key F3", "wait 0.1");
+			var properties = Play.Get<PlayerProperties>("Player1");
+			Assert.Equal(gun, Play.Get<PlayerFire>("Player1").SelWeapon);
 			Assert.Equal(gun == 1, properties.GunTT.activeSelf);
 			Assert.Equal(gun == 2, properties.GunMachine.activeSelf);
 		}

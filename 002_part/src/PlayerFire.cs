@@ -531,6 +531,8 @@ public class PlayerFire : MonoBehaviour
 		}
 		if (SelWeapon == WEAPON_GUN && !(Time.time <= timeReload))
 		{
+			PlayerPrefs.SetInt("SelectedGun", 2);
+			PlayerPrefs.Save();
 			SPlayerProperties.GunMachine.SetActive(true);
 		}
 	}

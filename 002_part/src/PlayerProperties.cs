@@ -68,7 +68,7 @@ public class PlayerProperties : MonoBehaviour
     public virtual void loadPlayerProperties()
     {
         // Any other stored value takes the last branch, including the 0 returned for a missing
-        // key. That branch saves 1, so the next load takes the first branch.
+        // key. That branch selects and saves 1, the pistol, so the next load takes the first branch.
         if (PlayerPrefs.GetInt("SelectedGun") == 1)
         {
             this.SPlayerRotation.SelWeapon = 1;
@@ -82,7 +82,7 @@ public class PlayerProperties : MonoBehaviour
         }
         else
         {
-            this.SPlayerRotation.SelWeapon = 2;
+            this.SPlayerRotation.SelWeapon = 1;
             PlayerPrefs.SetInt("SelectedGun", 1);
             PlayerPrefs.Save();
         }
