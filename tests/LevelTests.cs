@@ -89,6 +89,7 @@ public class LevelTests
 		Assert.Equal(0.7f, Time.timeScale);
 		Assert.True(Controller.Colsn);
 		Vector3 stop = bomber.transform.position;
+		float facing = bomber.transform.eulerAngles.y;
 
 		Play.Do("wait 7.3");
 		Assert.True(stop == bomber.transform.position);
@@ -107,6 +108,8 @@ public class LevelTests
 
 		Play.Do("wait 1.5");
 		Assert.True(new Vector3(0, 0, 50) == bomber.GetComponent<NavMeshAgent>().destination);
+		float gap = (Play.Find("BomberCam").transform.eulerAngles.y - facing + 540) % 360 - 180;
+		Assert.InRange(gap, -20f, 20f);
 		Play.Do("wait 7");
 		Assert.False(Play.Find("BomberCam").activeSelf);
 		Assert.True(Play.Find("Sniper1").activeSelf);
@@ -232,6 +235,12 @@ public class LevelTests
 		Assert.False(LevelResultWindow.MissionFailed);
 		Assert.Equal(0, LevelResultWindow.PlayerDown);
 		Assert.NotNull(Play.Find("Sniper1"));
+		Assert.True(new[] { "Fire1 fire", "Fire2 fire", "Music level music" }.All(n => Play.Shows("sound " + n)));
+
+		LevelResultWindow.PlayerDown = 2;
+		Play.Do("wait 12.2", "click 784 476", "wait 0.1");
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.True(Play.Shows("sound Main Camera menu music") && Play.Shows("sound Fire fire"));
 	}
 
 	[Fact]

@@ -92,9 +92,13 @@ public class LevelResultWindow : MonoBehaviour
                 GUI.DrawTexture (new Rect (0, 0, Screen.width * 0.55f, Screen.width * 0.55f * 0.657f), this.missionFail);
                 if (GUI.Button (new Rect (Screen.width * 0.11f, Screen.height * 0.35f, Screen.width * 0.125f, Screen.width * 0.125f), this.replay, string.Empty)) {
                         print ("replay");
+                        // Cleared before the load: soundCont reads it at Awake, before Start
+                        // resets it.
+                        LevelResultWindow.MissionFailed = false;
                         Application.LoadLevel (Application.loadedLevel);
                 }
                 if (GUI.Button (new Rect (Screen.width * 0.325f, Screen.height * 0.35f, Screen.width * 0.125f, Screen.width * 0.125f), this.menu, string.Empty)) {
+                        LevelResultWindow.MissionFailed = false;
                         Application.LoadLevel (0);
                         print ("menu");
                 }

@@ -98,7 +98,7 @@ namespace MimeVex
 			float currentHeight 		= transform.position.y;
 		
 			// damp the rotation
-			currentRotationAngle 		= Mathf.Lerp (currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+			currentRotationAngle 		= Mathf.LerpAngle (currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
 		
 			// damp the height
 			currentHeight 				= Mathf.Lerp (currentHeight, wantedHeight, heightDamping * Time.deltaTime);
