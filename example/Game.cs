@@ -71,7 +71,7 @@ public static class Game
 			yield return "no object named " + name;
 			yield break;
 		}
-		yield return $"{g.name}: active {g.activeInHierarchy}, tag {g.tag}, position {g.transform.position}, rotation {g.transform.eulerAngles}";
+		yield return $"{g.name}: active {g.activeInHierarchy}, tag {g.tag}, layer {g.layer}, position {g.transform.position}, rotation {g.transform.eulerAngles}";
 		foreach (var c in g.GetComponents().Where(c => c is not Transform))
 		{
 			var values = new List<string>();

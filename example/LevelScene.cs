@@ -36,6 +36,7 @@ public static class LevelScene
 		Target("RifleGuard", -20, 4, "StaticEnemyRifle", "Daying_on_back", "Daying_on_belt");
 		Target("GunGuard", -20, 6, "StaticEnemyGun", "MG_Die_on_back", "MG_Die_on_belt");
 		Target("LyingSniper", -20, 8, "SniperLyingEnemy", "Daying_lying");
+		Target("StandingSniper", -20, 10, "SniperEnemy");
 		Target("MetalDrum", -17, 5, "Metal");
 
 		var enemyDead = Build.Prefab("EnemyDead");
@@ -211,6 +212,8 @@ public static class LevelScene
 		radar.centerObject = soldier.transform;
 		radar.radarBG = Build.Art("radar");
 		radar.blipChasing = Build.Art("blip");
+		radar.blip = Build.Art("enemy blip");
+		radar.blipSniper = Build.Art("sniper blip");
 		var fire = soldier.AddComponent<PlayerFire>();
 		properties.SPlayerRotation = fire;
 		fire.SPlayerProperties = properties;

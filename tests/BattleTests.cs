@@ -113,7 +113,7 @@ public class BattleTests
 		Assert.True(Play.Shows("gui window 3"));
 		Assert.Contains("mmmm (x5)", Play.Do("wait 0.1"));
 
-		Play.Do("key Escape");
+		Assert.Contains("ad: hide banner", Play.Do("key Escape"));
 		Assert.False(pauseGame.p || pausecontroller.DebugPaused);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(Play.Find("AS_ActionCamera").activeSelf);

@@ -57,6 +57,7 @@ public class SoldierTests
 			Play.Do("key F", "wait 0.1");
 		Assert.Equal(30, fire.playerGunBurst);
 		Assert.Equal(60, fire.countReload);
+		Assert.Equal(LayerMask.NameToLayer("Default"), Play.Find("Player1").layer);
 		Assert.InRange(fire.timeReload - Time.time, 3f, 4f);
 		Play.Do("key F", Pistol);
 		Assert.Equal(30, fire.playerGunBurst);
@@ -71,6 +72,8 @@ public class SoldierTests
 		Play.Do(Rockets, "key F");
 		Assert.Equal(7, fire.counterRL);
 		Assert.False(Play.Find("Rocket").activeSelf);
+		Play.Do("wait 0.84", "key F");
+		Assert.Equal(7, fire.counterRL);
 		Play.Do("wait 1.1");
 		Assert.True(Play.Find("Rocket").activeSelf);
 		for (int i = 0; i < 7; i++)
@@ -113,7 +116,7 @@ public class SoldierTests
 	}
 
 	[Fact]
-	public void TwoHitEnemiesShareOneCounterAndDieWithTheirAnimation()
+	public void TwoHitEnemiesEachDieOnTheirOwnSecondHitWithTheirAnimation()
 	{
 		Play.Do(MachineGun, "key F", "wait 0.2");
 		Assert.Equal(999.9999f, PlayerProperties.playerHealth);
@@ -134,18 +137,24 @@ public class SoldierTests
 		Play.Do("key F", "wait 0.2");
 		Aim("Player1", "GunGuard");
 		Play.Do("key F", "wait 0.2");
+		Assert.True(Play.Find("GunGuard").GetComponent<Collider>().enabled);
+		Play.Do("key F", "wait 0.2");
 		Assert.False(Play.Find("GunGuard").GetComponent<Collider>().enabled);
+		Aim("Player1", "LyingSniper");
+		Play.Do("key F", "wait 0.2");
+		Assert.False(Play.Find("LyingSniper").GetComponent<Collider>().enabled);
 	}
 
 	[Fact]
-	public void ASniperEnemysDeathPutsTheSharedCounterBack()
+	public void WithSoundOffASniperEnemyIsRemovedOnItsSecondHitAndEnemiesStillDie()
 	{
-		Play.Do(MachineGun);
-		Play.Find("LyingSniper").tag = "SniperEnemy";
-		Play.Find("LyingSniper").transform.position = new Vector3(-23, 0, 3);
-		Aim("Player1", "LyingSniper");
+		Play.Start("menu");
+		Play.Do("wait 0.1", "click 512 576", "click 640 324", "key F3", "wait 0.1", MachineGun);
+		var fire = Play.Get<PlayerFire>("Player1");
+		Play.Find("StandingSniper").transform.position = new Vector3(-23, 0, 3);
+		Aim("Player1", "StandingSniper");
 		Play.Do("key F", "wait 0.2", "key F", "wait 0.2");
-		Assert.Null(Play.Find("LyingSniper"));
+		Assert.Null(Play.Find("StandingSniper"));
 		Assert.Equal(2, fire.enemyPower);
 		Play.Find("GunGuard").transform.position = new Vector3(-17, 0, 3);
 		Aim("Player1", "GunGuard");
@@ -187,17 +196,19 @@ public class SoldierTests
 	}
 
 	[Fact]
-	public void TheRadarShowsABlipForEachMainCameraObjectInRange()
+	public void TheRadarShowsABlipForEachMainCameraObjectAndEnemyInRange()
 	{
 		Assert.True(Play.Shows("gui texture (-19.2, 547.2, 192, 192) radar"));
 		Assert.True(Play.Shows("gui texture (76.8, 640.2, 6, 6) blip"));
-		Assert.Equal(2, Host.screen.Count(l => l.EndsWith(" blip")));
+		Assert.True(Play.Shows("gui texture (76.8, 641.4, 6, 6) enemy blip"));
+		Assert.True(Play.Shows("gui texture (76.8, 639.6, 6, 6) sniper blip"));
+		Assert.Equal(2, Host.screen.Count(l => l.EndsWith(") blip")));
 		Play.Find("FarBeacon").transform.position = new Vector3(-20, 0, 317.9f);
 		Play.Do("wait 0.02");
-		Assert.Equal(3, Host.screen.Count(l => l.EndsWith(" blip")));
+		Assert.Equal(3, Host.screen.Count(l => l.EndsWith(") blip")));
 		Play.Find("FarBeacon").transform.position = new Vector3(-20, 0, 318.1f);
 		Play.Do("wait 0.02");
-		Assert.Equal(2, Host.screen.Count(l => l.EndsWith(" blip")));
+		Assert.Equal(2, Host.screen.Count(l => l.EndsWith(") blip")));
 	}
 
 	[Fact]

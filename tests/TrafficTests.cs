@@ -32,6 +32,7 @@ public class TrafficTests
 	{
 		Play.Do("wait 60");
 		int normal = Cars();
+		Assert.InRange(normal, 4, 15);
 		Play.Start("traffic");
 		Play.Get<TrafficManager>("TrafficManager").levelTimeSpan = 0.05f;
 		Play.Do("wait 60");
@@ -105,10 +106,11 @@ public class TrafficTests
 	}
 
 	[Fact]
-	public void TheAccelerometerReadsTheTiltMeasuredFromTheCalibration()
+	public void TheAccelerometerFiltersTheTiltMeasuredFromTheCalibration()
 	{
-		Assert.Equal(new[] { "x 0.1 y 0.2 z -0.9 rawX 0.1 rawY 0.2 rawZ -0.9" }, Play.Do("tilt 0.1 0.2 -0.9", "accel"));
-		Assert.Equal(new[] { "x 0 y 0 z 0 rawX 0 rawY 0 rawZ 0" }, Play.Do("calibrate", "accel"));
-		Assert.Equal(new[] { "x 0.2 y -0.2 z 0.4 rawX 0.2 rawY -0.2 rawZ 0.4" }, Play.Do("tilt 0.3 0 -0.5", "accel"));
+		Assert.Equal(new[] { "x 0.01 y 0.038 z -0.244 rawX 0.1 rawY 0.2 rawZ -0.9" }, Play.Do("tilt 0.1 0.2 -0.9", "accel"));
+		Assert.EndsWith("rawX 0 rawY 0 rawZ 0", Play.Do("calibrate", "accel")[0]);
+		Play.Do(Enumerable.Repeat("accel", 50).Prepend("tilt 0.3 0 -0.5").ToArray());
+		Assert.Equal(new[] { "x 0.2 y -0.2 z 0.4 rawX 0.2 rawY -0.2 rawZ 0.4" }, Play.Do("accel"));
 	}
 }

@@ -30,11 +30,12 @@ public class BomberAI : MonoBehaviour
         gameObject.GetComponent<NavMeshAgent>().SetDestination(Target.transform.position);
     }
     /// <summary>
-    /// Gives the walk order again when the bomber is reactivated after a cutscene hid it.
+    /// Gives the walk order again when the bomber is reactivated after a cutscene hid it: to its
+    /// target, or to the flee point once it has touched the target.
     /// </summary>
     void OnEnable()
     {
-        gameObject.GetComponent<NavMeshAgent>().SetDestination(Target.transform.position);
+        gameObject.GetComponent<NavMeshAgent>().SetDestination((Check ? Target : Target1).transform.position);
     }
     // Update is called once per frame
     void Update()

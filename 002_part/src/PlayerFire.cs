@@ -61,6 +61,8 @@ public class PlayerFire : MonoBehaviour
 
 	public int enemyPower = 2;
 
+	private Hashtable enemyPowers = new Hashtable();
+
 	public int playerGunBurst = 30;
 
 	public int DplayerGunBurst = 8;
@@ -71,7 +73,7 @@ public class PlayerFire : MonoBehaviour
 
 	public int DtimeReload;
 
-	public int DFireTime;
+	public float DFireTime;
 
 	public int countReload = 90;
 
@@ -279,8 +281,8 @@ public class PlayerFire : MonoBehaviour
 			if (SelWeapon == WEAPON_TT && DtimeReload >= 0 && DplayerGunBurst > 0 && !SPlayerProperties.GunTT.animation.isPlaying)
 			{
 				// Moves the player to Ignore Raycast before firing, so the centre-screen ray in
-				// checkHit does not stop on the player's own collider. Only the pistol branch of
-				// CameraJerk puts the layer back to Default.
+				// checkHit does not stop on the player's own collider. The pistol and machine-gun
+				// branches of CameraJerk put the layer back to Default.
 				gameObject.layer = 1;
 				gameObject.layer = LayerMask.NameToLayer("Ignore Raycast");
 				StartCoroutine(CameraJerk());
@@ -297,9 +299,9 @@ public class PlayerFire : MonoBehaviour
 			{
 				if (counterRL <= 0 && !(Time.time <= DFireTime))
 				{
-					// Cooldown is stored as an int, so the fraction is truncated. At Time.time
-					// 12.7 the next shot is allowed after 13, so the real gap is anywhere from 0
-					// to 1 second.
+					// The empty click's cooldown is truncated to a whole second, so at Time.time
+					// 12.7 the next click is allowed after 13. A shot waits a full second, as long
+					// as the launcher's rocket stays hidden after it.
 					DFireTime = ((int)(Time.time + 1));
 					if (PlayerPrefs.GetString("SoundOn") == "True")
 					{
@@ -310,7 +312,7 @@ public class PlayerFire : MonoBehaviour
 				{
 					if (!(Time.time <= DFireTime))
 					{
-						DFireTime = ((int)(Time.time + 1));
+						DFireTime = Time.time + 1;
 						StartCoroutine(CameraJerk());
 					}
 				}
@@ -381,7 +383,7 @@ public class PlayerFire : MonoBehaviour
 					{
 						if (!(Time.time <= DFireTime))
 						{
-							DFireTime = ((int)(Time.time + 1));
+							DFireTime = Time.time + 1;
 							StartCoroutine(CameraJerk());
 						}
 					}
@@ -440,6 +442,7 @@ public class PlayerFire : MonoBehaviour
 				position.y = y;
 				character.transform.position = position;
 			}
+			gameObject.layer = LayerMask.NameToLayer("Default");
 			// Automatic reload needs an empty magazine, reserve left and no reload already
 			// running. timeReload is set 4 seconds ahead.
 			if (!(Time.time <= timeReload) && playerGunBurst <= 0 && countReload > 0)
@@ -602,6 +605,7 @@ public class PlayerFire : MonoBehaviour
 						deadBody = ((GameObject)(Instantiate(EnemyDead, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation)));
 					}
 					GameObject bld = ((GameObject)(Instantiate(bloodEffect, hit.point, transform.rotation)));
+					Destroy(bld, 0.5f);
 					// The enemy is destroyed on the first hit. The corpse that replaces it is
 					// removed after 3 seconds.
 					Destroy(hit.collider.gameObject);
@@ -622,6 +626,7 @@ public class PlayerFire : MonoBehaviour
 							deadBody = ((GameObject)(Instantiate(EnemyDead, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation)));
 						}
 						GameObject bld = ((GameObject)(Instantiate(bloodEffect, hit.point, transform.rotation)));
+						Destroy(bld, 0.5f);
 						Destroy(hit.collider.gameObject);
 						Destroy(deadBody, 3);
 					}
@@ -751,9 +756,10 @@ public class PlayerFire : MonoBehaviour
 	{
 		GameObject bld = ((GameObject)(Instantiate(bloodEffect, hit.point, transform.rotation)));
 		Destroy(bld, 0.5f);
-		// enemyPower is a single counter shared by every enemy. Two hits in total trigger a death,
-		// and it goes back to 2 afterwards, so hits on different enemies add up together.
-		enemyPower--;
+		// Each enemy keeps its own count in enemyPowers, starting at 2, so two hits on the same
+		// enemy trigger its death. enemyPower holds the count of the enemy just hit.
+		enemyPower = (enemyPowers.ContainsKey(hit.collider) ? (int)enemyPowers[hit.collider] : 2) - 1;
+		enemyPowers[hit.collider] = enemyPower;
 		if (enemyPower == 0)
 		{
 			// The collider is turned off first, so more shots pass through the dying enemy and do
@@ -795,7 +801,8 @@ public class PlayerFire : MonoBehaviour
 	{
 		GameObject bld = ((GameObject)(Instantiate(bloodEffect, hit.point, transform.rotation)));
 		Destroy(bld, 0.5f);
-		enemyPower--;
+		enemyPower = (enemyPowers.ContainsKey(hit.collider) ? (int)enemyPowers[hit.collider] : 2) - 1;
+		enemyPowers[hit.collider] = enemyPower;
 		if (enemyPower == 0)
 		{
 			hit.collider.enabled = false;
@@ -830,7 +837,8 @@ public class PlayerFire : MonoBehaviour
 	{
 		GameObject bld = ((GameObject)(Instantiate(bloodEffect, hit.point, transform.rotation)));
 		Destroy(bld, 0.5f);
-		enemyPower--;
+		enemyPower = (enemyPowers.ContainsKey(hit.collider) ? (int)enemyPowers[hit.collider] : 2) - 1;
+		enemyPowers[hit.collider] = enemyPower;
 		if (enemyPower == 0)
 		{
 			hit.collider.enabled = false;
@@ -850,14 +858,12 @@ public class PlayerFire : MonoBehaviour
 	{
 		GameObject bld = ((GameObject)(Instantiate(bloodEffect, hit.point, transform.rotation)));
 		Destroy(bld, 0.5f);
-		enemyPower--;
+		enemyPower = (enemyPowers.ContainsKey(hit.collider) ? (int)enemyPowers[hit.collider] : 2) - 1;
+		enemyPowers[hit.collider] = enemyPower;
 		if (enemyPower == 0)
 		{
 			hit.collider.enabled = false;
-			if (MainMenu.soundbool)
-			{
-				Destroy(hit.collider.gameObject);
-			}
+			Destroy(hit.collider.gameObject);
 			enemyPower = 2;
 		}
 	}

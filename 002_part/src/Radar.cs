@@ -67,8 +67,14 @@ public class Radar : MonoBehaviour
             this.mapCenter.y - (this.mapHeight / 2), 
             this.mapWidth, 
             this.mapHeight), this.radarBG);
-        // Only objects tagged MainCamera get blips on each GUI pass.
+        // Objects tagged MainCamera and each enemy tag get blips on each GUI pass.
         this.DrawBlipsForPlayer();
+        this.DrawBlipsForSniperEnemy();
+        this.DrawBlipsForPatrolEnemy();
+        this.DrawBlipsForStaticEnemyGun();
+        this.DrawBlipsForStaticEnemyRifle();
+        this.DrawBlipsForSniperLyingEnemy();
+        this.DrawBlipsForTankBody();
     }
 
     // Script exposed to other objects

@@ -64,6 +64,7 @@ public class pauseGame : MonoBehaviour
                     pauseGame.p = false;
                     pausecontroller.DebugPaused = false;
                     this.act_cam.active = true;
+                    AdsManager.HideBanner();
                     Time.timeScale = 1.0F;
                 }
             }

@@ -14,7 +14,7 @@ namespace MimeVex
         private static float	CaliberationZ		= 0f;
 		// low-pass filter
 		private static float	AccelerometerUpdateInterval = 0.01f;
-		private static float	LowPassKernelWidthInSeconds = 0.001f;
+		private static float	LowPassKernelWidthInSeconds = 0.1f;
         /// <summary>
         /// This is shared filter state. Every read of x, y or z blends it again, so reading all
         /// three in one frame advances the filter three times.
@@ -28,8 +28,8 @@ namespace MimeVex
         {
             get
             {
-                // With the defaults the factor is 0.01 / 0.001 = 10. Lerp takes this as the weight
-                // toward the new sample.
+                // With the defaults the factor is 0.01 / 0.1 = 0.1. Lerp takes this as the weight
+                // toward the new sample, so each read moves a tenth of the way to it.
                 float	lowPassFilterFactor	= AccelerometerUpdateInterval / LowPassKernelWidthInSeconds;
                 // Filters the whole vector even though only one component is returned, so the next
                 // read of another axis starts from this blended value.

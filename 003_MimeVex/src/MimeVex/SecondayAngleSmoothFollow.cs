@@ -54,7 +54,7 @@ namespace MimeVex
 			// set its position localy
 			secondaryViewTarget.localPosition = Vector3.zero;
 			// set it's rotation
-			secondaryViewTarget.localRotation = Quaternion.Euler(target.forward + new Vector3(0, AngleDifference, 0));
+			secondaryViewTarget.localRotation = Quaternion.Euler(new Vector3(0, AngleDifference, 0));
 			
 			// save the target locally
 			primaryViewTarget = target;

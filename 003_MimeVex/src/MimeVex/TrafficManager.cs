@@ -21,6 +21,8 @@ namespace MimeVex
         public float MaxTimeSpan        = 14;
         // time of the last spawn
         private float LastNotedTime;
+        // the random interval in seconds until the next spawn, drawn at each spawn
+        private float NextTimeSpan;
         // pause the enemies
         public bool pause;
         
@@ -41,6 +43,7 @@ namespace MimeVex
             // measured from here.
             LevelStartTime      = Time.time;
             LastNotedTime       = Time.time;
+            NextTimeSpan        = Random.Range(MinTimeSpan, MaxTimeSpan);
         }
 
         void Update()
@@ -56,9 +59,9 @@ namespace MimeVex
             }
 
             // spawn one traffic once the random interval has passed
-            if (!pause && Time.time - LastNotedTime >= Random.Range(MinTimeSpan, MaxTimeSpan)/defficultyLevel)
+            if (!pause && Time.time - LastNotedTime >= NextTimeSpan/defficultyLevel)
             {
-                // A new interval is drawn every frame and divided by difficulty. At level 2 the
+                // The interval drawn at the last spawn is divided by difficulty. At level 2 the
                 // defaults give 1 to 7 seconds between cars.
                 Vector3 position    = new Vector3( xAxisLanes[ Random.Range(0, xAxisLanes.Length) ], yAxis, Player.position.z + mainCamera.farClipPlane);
                 // Cars appear at the camera's far clip distance ahead of the player, in a random
@@ -70,6 +73,7 @@ namespace MimeVex
 
                 // Resetting the time here keeps at most one car spawned per frame.
                 LastNotedTime = Time.time;
+                NextTimeSpan  = Random.Range(MinTimeSpan, MaxTimeSpan);
             }
         }
     }
