@@ -752,14 +752,21 @@ public class PlayerFire : MonoBehaviour
 		yield return new WaitForSeconds(0);
 	}
 
+	/// <summary>
+	/// Each enemy keeps its own count in enemyPowers, starting at 2, so two hits on the same enemy
+	/// trigger its death. enemyPower is set to the count of the enemy just hit.
+	/// </summary>
+	private void CountEnemyHit()
+	{
+		enemyPower = (enemyPowers.ContainsKey(hit.collider) ? (int)enemyPowers[hit.collider] : 2) - 1;
+		enemyPowers[hit.collider] = enemyPower;
+	}
+
 	public virtual void HitStaticEnemyRifle()
 	{
 		GameObject bld = ((GameObject)(Instantiate(bloodEffect, hit.point, transform.rotation)));
 		Destroy(bld, 0.5f);
-		// Each enemy keeps its own count in enemyPowers, starting at 2, so two hits on the same
-		// enemy trigger its death. enemyPower holds the count of the enemy just hit.
-		enemyPower = (enemyPowers.ContainsKey(hit.collider) ? (int)enemyPowers[hit.collider] : 2) - 1;
-		enemyPowers[hit.collider] = enemyPower;
+		CountEnemyHit();
 		if (enemyPower == 0)
 		{
 			// The collider is turned off first, so more shots pass through the dying enemy and do
@@ -801,8 +808,7 @@ public class PlayerFire : MonoBehaviour
 	{
 		GameObject bld = ((GameObject)(Instantiate(bloodEffect, hit.point, transform.rotation)));
 		Destroy(bld, 0.5f);
-		enemyPower = (enemyPowers.ContainsKey(hit.collider) ? (int)enemyPowers[hit.collider] : 2) - 1;
-		enemyPowers[hit.collider] = enemyPower;
+		CountEnemyHit();
 		if (enemyPower == 0)
 		{
 			hit.collider.enabled = false;
@@ -837,8 +843,7 @@ public class PlayerFire : MonoBehaviour
 	{
 		GameObject bld = ((GameObject)(Instantiate(bloodEffect, hit.point, transform.rotation)));
 		Destroy(bld, 0.5f);
-		enemyPower = (enemyPowers.ContainsKey(hit.collider) ? (int)enemyPowers[hit.collider] : 2) - 1;
-		enemyPowers[hit.collider] = enemyPower;
+		CountEnemyHit();
 		if (enemyPower == 0)
 		{
 			hit.collider.enabled = false;
@@ -858,8 +863,7 @@ public class PlayerFire : MonoBehaviour
 	{
 		GameObject bld = ((GameObject)(Instantiate(bloodEffect, hit.point, transform.rotation)));
 		Destroy(bld, 0.5f);
-		enemyPower = (enemyPowers.ContainsKey(hit.collider) ? (int)enemyPowers[hit.collider] : 2) - 1;
-		enemyPowers[hit.collider] = enemyPower;
+		CountEnemyHit();
 		if (enemyPower == 0)
 		{
 			hit.collider.enabled = false;
