@@ -1,9 +1,5 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
-using System.Runtime.CompilerServices;
 
 /// <summary>
 /// Walks straight toward a random waypoint, then stands and fires at Target until the next waypoint

@@ -1,9 +1,5 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
-using System.Runtime.CompilerServices;
 
 /// <summary>
 /// Same movement as ERFG4AI but casts no ray and deals no damage. At each waypoint it loops one of

@@ -1,9 +1,5 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
-using System.Runtime.CompilerServices;
 
 /// <summary>
 /// Holds the player's ammo, armour, grenades and health, and shows the weapon chosen in

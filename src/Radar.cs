@@ -1,9 +1,5 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
-using System.Runtime.CompilerServices;
 
 /// <summary>
 /// Draws a square radar around centerObject with a blip for each tagged object. ExecuteInEditMode

@@ -1,9 +1,5 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
-using System.Runtime.CompilerServices;
 
 /// <summary>
 /// Pause state lives in static p and is mirrored in pausecontroller.DebugPaused. Every path that
