@@ -28,18 +28,16 @@ public class ECFG5AI : MonoBehaviour
 
     public virtual void Update()
     {
-        bool boolCheck = true;
         if (this.animation.IsPlaying("Shot_Rifle"))
         {
             this.myFlash.SetActive(true);
-            if ((this.Target != null) && (this.Target.activeInHierarchy == boolCheck))
+            if ((this.Target != null) && this.Target.activeInHierarchy)
             {
                 // Hits count only while an active object named AS_ActionCamera exists and its
                 // Camera is disabled.
-                if ((bool)GameObject.Find("AS_ActionCamera") && !((Camera)GameObject.Find("AS_ActionCamera").GetComponent(typeof(Camera))).enabled)
+                if (GameObject.Find("AS_ActionCamera") && !GameObject.Find("AS_ActionCamera").GetComponent<Camera>().enabled)
                 {
                     RaycastHit hit;
-                    hit = new RaycastHit();
                     // The ray starts 0.75 units above the pivot and is aimed from that same point,
                     // so it passes through the target's position.
                     Vector3 forward = (this.Target.transform.position - (this.transform.position + new Vector3(0, 0.75f, 0))).normalized;
@@ -50,7 +48,7 @@ public class ECFG5AI : MonoBehaviour
                         // with frame rate: 60 per second at 60 fps.
                         if (hit.collider.tag == "Player")
                         {
-                            ((Sniper_Health)hit.collider.gameObject.GetComponent(typeof(Sniper_Health))).Health = ((Sniper_Health)hit.collider.gameObject.GetComponent(typeof(Sniper_Health))).Health - 1;
+                            hit.collider.gameObject.GetComponent<Sniper_Health>().Health--;
                         }
                     }
                 }
@@ -68,7 +66,7 @@ public class ECFG5AI : MonoBehaviour
             this.Invoke("SelectFirstDest", UnityEngine.Random.Range(3, 10));
             this.animation.Stop(this.runAnim.name);
             this.animation.Play("Shot_Rifle", PlayMode.StopAll);
-            if ((this.Target != null) && (this.Target.activeInHierarchy == boolCheck))
+            if ((this.Target != null) && this.Target.activeInHierarchy)
             {
                 this.transform.LookAt(this.Target.transform.position);
             }
@@ -128,10 +126,9 @@ public class ERFG4AI : MonoBehaviour
 
     public virtual void Update()
     {
-        bool boolCheck = true;
         // While Controller.Colsn is true, this forces one new waypoint. CutSceneCheck blocks
         // repeats until the next arrival clears it.
-        if ((Controller.Colsn == boolCheck) && !this.CutSceneCheck)
+        if (Controller.Colsn && !this.CutSceneCheck)
         {
             this.SelectFirstDest();
             this.CutSceneCheck = true;
@@ -139,10 +136,9 @@ public class ERFG4AI : MonoBehaviour
         if (this.animation.IsPlaying("Shot_Rifle"))
         {
             this.myFlash.SetActive(true);
-            if ((this.Target != null) && (this.Target.activeInHierarchy == boolCheck))
+            if ((this.Target != null) && this.Target.activeInHierarchy)
             {
                 RaycastHit hit;
-                hit = new RaycastHit();
                 Vector3 forward = (this.Target.transform.position - this.transform.position).normalized;
                 if (Physics.Raycast(this.transform.position, forward, out hit, 100))
                 {
@@ -151,7 +147,7 @@ public class ERFG4AI : MonoBehaviour
                     // sit on a child. Damage is 1 per frame.
                     if (hit.collider.tag == "Fps2")
                     {
-                        ((Player2_Health)hit.collider.gameObject.transform.root.gameObject.GetComponent(typeof(Player2_Health))).P_Health = ((Player2_Health)hit.collider.gameObject.transform.root.gameObject.GetComponent(typeof(Player2_Health))).P_Health - 1;
+                        hit.collider.gameObject.transform.root.gameObject.GetComponent<Player2_Health>().P_Health--;
                     }
                 }
             }
@@ -168,7 +164,7 @@ public class ERFG4AI : MonoBehaviour
             this.navAgent.Stop(true);
             this.animation.Stop(this.runAnim.name);
             this.animation.Play("Shot_Rifle", PlayMode.StopAll);
-            if ((this.Target != null) && (this.Target.activeInHierarchy == boolCheck))
+            if ((this.Target != null) && this.Target.activeInHierarchy)
             {
                 this.transform.LookAt(this.Target.transform.position);
             }

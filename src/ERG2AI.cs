@@ -28,8 +28,7 @@ public class ERG2AI : MonoBehaviour
 
     public virtual void Update()
     {
-        bool boolCheck = true;
-        if ((Controller.Colsn == boolCheck) && !this.CutSceneCheck)
+        if (Controller.Colsn && !this.CutSceneCheck)
         {
             this.SelectFirstDest();
             this.CutSceneCheck = true;

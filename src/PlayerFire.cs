@@ -596,7 +596,7 @@ public class PlayerFire : MonoBehaviour
 					GameObject deadBody = null;
 					// Enemies carrying this child object in their rig leave the bomb corpse
 					// prefab. All others leave the plain one.
-					if (((bool)(hit.collider.gameObject.transform.Find("Bip01/Bip01_Spine/Bip01_Spine1/Bip01_Spine2/Magnetic bomb prefab"))))
+					if (hit.collider.gameObject.transform.Find("Bip01/Bip01_Spine/Bip01_Spine1/Bip01_Spine2/Magnetic bomb prefab"))
 					{
 						deadBody = ((GameObject)(Instantiate(EnemyDeadBomb, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation)));
 					}
@@ -617,7 +617,7 @@ public class PlayerFire : MonoBehaviour
 					{
 						print("hitted");
 						GameObject deadBody = null;
-						if (((bool)(hit.collider.gameObject.transform.Find("Bip01/Bip01_Spine/Bip01_Spine1/Bip01_Spine2/Magnetic bomb prefab"))))
+						if (hit.collider.gameObject.transform.Find("Bip01/Bip01_Spine/Bip01_Spine1/Bip01_Spine2/Magnetic bomb prefab"))
 						{
 							deadBody = ((GameObject)(Instantiate(EnemyDeadBomb, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation)));
 						}
@@ -874,8 +874,8 @@ public class PlayerFire : MonoBehaviour
 
 	public virtual void BuildingFire()
 	{
-		GameObject smoke = ((GameObject)(Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation)));
-		GameObject fire = ((GameObject)(Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation)));
+		Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
+		Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
 	}
 
 	/// <summary>
@@ -909,7 +909,7 @@ public class PlayerFire : MonoBehaviour
 	{
 		GameObject go = new GameObject("One shot audio");
 		go.transform.position = position;
-		AudioSource source = ((AudioSource)(go.AddComponent(typeof(AudioSource))));
+		AudioSource source = go.AddComponent<AudioSource>();
 		source.clip = clip;
 		source.volume = volume;
 		source.minDistance = distance;

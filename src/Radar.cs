@@ -79,7 +79,7 @@ public class Radar : MonoBehaviour
         Vector3 mapPosition = centerObject.position;
         Vector3 enemyPosition = go.transform.position;
         // Runs once per blip per OnGUI call, and OnGUI can run several times per frame.
-        MonoBehaviour.print(System.Convert.ToString(System.Convert.ToString(System.Convert.ToString("Center position : ") + mapPosition) + "Extart position : ") + enemyPosition);
+        MonoBehaviour.print("Center position : " + mapPosition + "Extart position : " + enemyPosition);
         // Uses the full 3D distance, so height difference also pushes a blip outward.
         var distance = Vector3.Distance(mapPosition, enemyPosition);
         var dz = mapPosition.x - enemyPosition.x;
@@ -106,13 +106,10 @@ public class Radar : MonoBehaviour
     // Script exposed to other objects
     public virtual void DrawBlipsForSniperEnemy()
     {
-        GameObject[] go = null;
-        go = GameObject.FindGameObjectsWithTag("SniperEnemy");
-        GameObject[] tempIterator2 = go;
-        for (int tempIterator = 0; tempIterator < tempIterator2.Length; tempIterator++)
+        GameObject[] go = GameObject.FindGameObjectsWithTag("SniperEnemy");
+        for (int i = 0; i < go.Length; i++)
         {
-            var drawColour = this.blipSniper;
-            this.drawBlip(go[tempIterator], drawColour);
+            this.drawBlip(go[i], this.blipSniper);
         }
     }
 
@@ -121,78 +118,60 @@ public class Radar : MonoBehaviour
     {
         // The search runs on every call. With no tagged objects the array is empty and nothing is
         // drawn, but a tag not defined in the project throws.
-        GameObject[] go = null;
-        go = GameObject.FindGameObjectsWithTag("MainCamera");
-        GameObject[] tempIterator2 = go;
-        for (int tempIterator = 0; tempIterator < tempIterator2.Length; tempIterator++)
+        GameObject[] go = GameObject.FindGameObjectsWithTag("MainCamera");
+        for (int i = 0; i < go.Length; i++)
         {
-            var drawColour = this.blipChasing;
-            this.drawBlip(go[tempIterator], drawColour);
+            this.drawBlip(go[i], this.blipChasing);
         }
     }
 
     // Script exposed to other objects
     public virtual void DrawBlipsForPatrolEnemy()
     {
-        GameObject[] go = null;
-        go = GameObject.FindGameObjectsWithTag("PatrolEnemy");
-        GameObject[] tempIterator2 = go;
-        for (int tempIterator = 0; tempIterator < tempIterator2.Length; tempIterator++)
+        GameObject[] go = GameObject.FindGameObjectsWithTag("PatrolEnemy");
+        for (int i = 0; i < go.Length; i++)
         {
-            var drawColour = this.blip;
-            this.drawBlip(go[tempIterator], drawColour);
+            this.drawBlip(go[i], this.blip);
         }
     }
 
     // Script exposed to other objects
     public virtual void DrawBlipsForStaticEnemyGun()
     {
-        GameObject[] go = null;
-        go = GameObject.FindGameObjectsWithTag("StaticEnemyGun");
-        GameObject[] tempIterator2 = go;
-        for (int tempIterator = 0; tempIterator < tempIterator2.Length; tempIterator++)
+        GameObject[] go = GameObject.FindGameObjectsWithTag("StaticEnemyGun");
+        for (int i = 0; i < go.Length; i++)
         {
-            var drawColour = this.blip;
-            this.drawBlip(go[tempIterator], drawColour);
+            this.drawBlip(go[i], this.blip);
         }
     }
 
     // Script exposed to other objects
     public virtual void DrawBlipsForStaticEnemyRifle()
     {
-        GameObject[] go = null;
-        go = GameObject.FindGameObjectsWithTag("StaticEnemyRifle");
-        GameObject[] tempIterator2 = go;
-        for (int tempIterator = 0; tempIterator < tempIterator2.Length; tempIterator++)
+        GameObject[] go = GameObject.FindGameObjectsWithTag("StaticEnemyRifle");
+        for (int i = 0; i < go.Length; i++)
         {
-            var drawColour = this.blip;
-            this.drawBlip(go[tempIterator], drawColour);
+            this.drawBlip(go[i], this.blip);
         }
     }
 
     // Script exposed to other objects
     public virtual void DrawBlipsForSniperLyingEnemy()
     {
-        GameObject[] go = null;
-        go = GameObject.FindGameObjectsWithTag("SniperLyingEnemy");
-        GameObject[] tempIterator2 = go;
-        for (int tempIterator = 0; tempIterator < tempIterator2.Length; tempIterator++)
+        GameObject[] go = GameObject.FindGameObjectsWithTag("SniperLyingEnemy");
+        for (int i = 0; i < go.Length; i++)
         {
-            var drawColour = this.blipSniper;
-            this.drawBlip(go[tempIterator], drawColour);
+            this.drawBlip(go[i], this.blipSniper);
         }
     }
 
     // Script exposed to other objects
     public virtual void DrawBlipsForTankBody()
     {
-        GameObject[] go = null;
-        go = GameObject.FindGameObjectsWithTag("TankBody");
-        GameObject[] tempIterator2 = go;
-        for (int tempIterator = 0; tempIterator < tempIterator2.Length; tempIterator++)
+        GameObject[] go = GameObject.FindGameObjectsWithTag("TankBody");
+        for (int i = 0; i < go.Length; i++)
         {
-            var drawColour = this.blip;
-            this.drawBlip(go[tempIterator], drawColour);
+            this.drawBlip(go[i], this.blip);
         }
     }
 

@@ -30,17 +30,16 @@ public class pauseGame : MonoBehaviour
 
     public virtual void Update()
     {
-        bool equalsCheck = true;
         // Escape does nothing while a mission result (success or failure) is set.
-        if (Input.GetKeyDown(KeyCode.Escape) && !(bool)(LevelResultWindow.MissionSucceeded) && !(bool)(LevelResultWindow.MissionFailed))
+        if (Input.GetKeyDown(KeyCode.Escape) && !LevelResultWindow.MissionSucceeded && !LevelResultWindow.MissionFailed)
         {
             // Deactivating act_cam while pausing makes Find return null afterwards, so the next
             // Escape falls through to the resume branch.
-            if (!(bool)pauseGame.p && (bool)GameObject.Find("AS_ActionCamera") && !((Camera)GameObject.Find("AS_ActionCamera").GetComponent(typeof(Camera))).enabled)
+            if (!pauseGame.p && GameObject.Find("AS_ActionCamera") && !GameObject.Find("AS_ActionCamera").GetComponent<Camera>().enabled)
             {
-                ((AudioSource)this.fire1.GetComponent(typeof(AudioSource))).audio.mute = true;
-                ((AudioSource)this.fire2.GetComponent(typeof(AudioSource))).audio.mute = true;
-                ((AudioSource)this.music.GetComponent(typeof(AudioSource))).audio.mute = true;
+                this.fire1.GetComponent<AudioSource>().audio.mute = true;
+                this.fire2.GetComponent<AudioSource>().audio.mute = true;
+                this.music.GetComponent<AudioSource>().audio.mute = true;
                 pauseGame.p = true;
                 pausecontroller.DebugPaused = true;
                 this.act_cam.active = false;
@@ -52,11 +51,11 @@ public class pauseGame : MonoBehaviour
             }
             else
             {
-                if (pauseGame.p == equalsCheck)
+                if (pauseGame.p)
                 {
-                    ((AudioSource)this.fire1.GetComponent(typeof(AudioSource))).audio.mute = false;
-                    ((AudioSource)this.fire2.GetComponent(typeof(AudioSource))).audio.mute = false;
-                    ((AudioSource)this.music.GetComponent(typeof(AudioSource))).audio.mute = false;
+                    this.fire1.GetComponent<AudioSource>().audio.mute = false;
+                    this.fire2.GetComponent<AudioSource>().audio.mute = false;
+                    this.music.GetComponent<AudioSource>().audio.mute = false;
                     pauseGame.p = false;
                     pausecontroller.DebugPaused = false;
                     this.act_cam.active = true;
@@ -69,15 +68,14 @@ public class pauseGame : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool equalsCheck = true;
         // GUI.Button comes first, so the button is drawn every pass and the other conditions are
         // checked only on a click. Its size uses width on both sides to stay square, and 0.93 +
         // 0.065 keeps it inside the screen.
-        if (GUI.Button(new Rect(Screen.width * 0.93F, Screen.height * 0.0001F, Screen.width * 0.065F, Screen.width * 0.065F), this.btnPause, string.Empty) && !(bool)pauseGame.p && !(bool)(LevelResultWindow.MissionSucceeded) && !(bool)(LevelResultWindow.MissionFailed) && (bool)GameObject.Find("AS_ActionCamera") && !((Camera)GameObject.Find("AS_ActionCamera").GetComponent(typeof(Camera))).enabled)
+        if (GUI.Button(new Rect(Screen.width * 0.93F, Screen.height * 0.0001F, Screen.width * 0.065F, Screen.width * 0.065F), this.btnPause, string.Empty) && !pauseGame.p && !LevelResultWindow.MissionSucceeded && !LevelResultWindow.MissionFailed && GameObject.Find("AS_ActionCamera") && !GameObject.Find("AS_ActionCamera").GetComponent<Camera>().enabled)
         {
-            ((AudioSource)this.fire1.GetComponent(typeof(AudioSource))).audio.mute = true;
-            ((AudioSource)this.fire2.GetComponent(typeof(AudioSource))).audio.mute = true;
-            ((AudioSource)this.music.GetComponent(typeof(AudioSource))).audio.mute = true;
+            this.fire1.GetComponent<AudioSource>().audio.mute = true;
+            this.fire2.GetComponent<AudioSource>().audio.mute = true;
+            this.music.GetComponent<AudioSource>().audio.mute = true;
             pauseGame.p = true;
             pausecontroller.DebugPaused = true;
             this.act_cam.active = false;
@@ -85,7 +83,7 @@ public class pauseGame : MonoBehaviour
             AdsManager.ShowBanner();
             Time.timeScale = 0.0F;
         }
-        if (pauseGame.p == equalsCheck)
+        if (pauseGame.p)
         {
             // Window id 3 must differ from other GUI.Window ids. The height of 0.657 times the
             // width matches the paused texture.
@@ -101,9 +99,9 @@ public class pauseGame : MonoBehaviour
         if (GUI.Button(new Rect(Screen.width * 0.12F, Screen.height * 0.45F, Screen.width * 0.125F, Screen.width * 0.125F), this.btnResume, string.Empty))
         {
             this.act_cam.active = true;
-            ((AudioSource)this.fire1.GetComponent(typeof(AudioSource))).audio.mute = false;
-            ((AudioSource)this.fire2.GetComponent(typeof(AudioSource))).audio.mute = false;
-            ((AudioSource)this.music.GetComponent(typeof(AudioSource))).audio.mute = false;
+            this.fire1.GetComponent<AudioSource>().audio.mute = false;
+            this.fire2.GetComponent<AudioSource>().audio.mute = false;
+            this.music.GetComponent<AudioSource>().audio.mute = false;
             AdsManager.HideBanner();
             Time.timeScale = 1.0F;
             pauseGame.p = false;
