@@ -49,12 +49,12 @@ public class ERG2AI : MonoBehaviour
             this.Invoke("SelectFirstDest", UnityEngine.Random.Range(3, 10));
             // Integer Range(0, 2) gives 0 or 1, so StaticAnimations needs two entries. The index
             // is also the layer, so clip 1 plays on layer 1.
-            int seed = UnityEngine.Random.Range(0, 2);
+            int index = UnityEngine.Random.Range(0, 2);
             this.navAgent.Stop(true);
             this.animation.Stop(this.runAnim.name);
-            this.animation[this.StaticAnimations[seed].name].layer = seed;
-            this.animation[this.StaticAnimations[seed].name].wrapMode = WrapMode.Loop;
-            this.animation.Play(this.StaticAnimations[seed].name, PlayMode.StopAll);
+            this.animation[this.StaticAnimations[index].name].layer = index;
+            this.animation[this.StaticAnimations[index].name].wrapMode = WrapMode.Loop;
+            this.animation.Play(this.StaticAnimations[index].name, PlayMode.StopAll);
             MonoBehaviour.print("inside target selection");
         }
         else

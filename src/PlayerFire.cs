@@ -256,7 +256,7 @@ public class PlayerFire : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (!pauseGame.p)
+		if (!pauseGame.isPaused)
 		{
 			GUI.skin = guiSkin;
 			// Font sizes follow the live screen width on every GUI pass. For example, a width of

@@ -82,24 +82,24 @@ public class Radar : MonoBehaviour
         MonoBehaviour.print("Center position : " + mapPosition + "Extart position : " + enemyPosition);
         // Uses the full 3D distance, so height difference also pushes a blip outward.
         var distance = Vector3.Distance(mapPosition, enemyPosition);
-        var dz = mapPosition.x - enemyPosition.x;
-        var dx = mapPosition.z - enemyPosition.z;
+        var dx = mapPosition.x - enemyPosition.x;
+        var dz = mapPosition.z - enemyPosition.z;
         // Turns the world offset into an angle relative to the centre's facing. Example: an object
         // 10 units ahead on +z with yaw 0 gives atan2(0, -10) = 180, so the angle is -90. That
         // yields the offset (0, -10 * 0.3) = (0, -3), which is 3 pixels above centre because GUI y
         // grows downward.
-        var angle = (Mathf.Atan2(dz, dx) * Mathf.Rad2Deg) - 270 - centerObject.eulerAngles.y;
-        var normalizedDistance = distance * Mathf.Cos(angle * Mathf.Deg2Rad);
-        var normalizedDistance1 = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
-        normalizedDistance = normalizedDistance * mapScale;
-        normalizedDistance1 = normalizedDistance1 * mapScale;
+        var angle = (Mathf.Atan2(dx, dz) * Mathf.Rad2Deg) - 270 - centerObject.eulerAngles.y;
+        var offsetX = distance * Mathf.Cos(angle * Mathf.Deg2Rad);
+        var offsetY = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
+        offsetX = offsetX * mapScale;
+        offsetY = offsetY * mapScale;
         // Objects beyond half the radar width in world units are not drawn. Example: a 192 px
         // radar at scale 0.3 reaches 96 / 0.3 = 320 units.
         if (distance <= (this.mapWidth * 0.5f) / this.mapScale)
         {
             // The rect starts at the computed point, so the 6x6 blip's top-left corner, not its
             // centre, sits on the position.
-            GUI.DrawTexture(new Rect(this.mapCenter.x + normalizedDistance, this.mapCenter.y + normalizedDistance1, 6, 6), aTexture);
+            GUI.DrawTexture(new Rect(this.mapCenter.x + offsetX, this.mapCenter.y + offsetY, 6, 6), aTexture);
         }
     }
 

@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Pause state lives in static p and is mirrored in pausecontroller.DebugPaused. Every path that
-/// changes one sets the other.
+/// Pause state lives in static isPaused and is mirrored in pausecontroller.DebugPaused. Every path
+/// that changes one sets the other.
 /// </summary>
 [Serializable]
 public class pauseGame : MonoBehaviour
@@ -14,7 +14,7 @@ public class pauseGame : MonoBehaviour
     public Texture2D btnMenu;
     public Texture2D paused;
     [NonSerialized]
-    public static bool p;
+    public static bool isPaused;
     public GameObject act_cam;
     public GameObject fire1;
     public GameObject fire2;
@@ -25,7 +25,7 @@ public class pauseGame : MonoBehaviour
         // Found once by name. The pause checks still call Find each time, and this reference is
         // used only to switch the object on and off.
         this.act_cam = GameObject.Find("AS_ActionCamera");
-        pauseGame.p = false;
+        pauseGame.isPaused = false;
     }
 
     public virtual void Update()
@@ -35,12 +35,12 @@ public class pauseGame : MonoBehaviour
         {
             // Deactivating act_cam while pausing makes Find return null afterwards, so the next
             // Escape falls through to the resume branch.
-            if (!pauseGame.p && GameObject.Find("AS_ActionCamera") && !GameObject.Find("AS_ActionCamera").GetComponent<Camera>().enabled)
+            if (!pauseGame.isPaused && GameObject.Find("AS_ActionCamera") && !GameObject.Find("AS_ActionCamera").GetComponent<Camera>().enabled)
             {
                 this.fire1.GetComponent<AudioSource>().audio.mute = true;
                 this.fire2.GetComponent<AudioSource>().audio.mute = true;
                 this.music.GetComponent<AudioSource>().audio.mute = true;
-                pauseGame.p = true;
+                pauseGame.isPaused = true;
                 pausecontroller.DebugPaused = true;
                 this.act_cam.active = false;
                 AdsManager.ShowHeyzapInterstitial();
@@ -51,12 +51,12 @@ public class pauseGame : MonoBehaviour
             }
             else
             {
-                if (pauseGame.p)
+                if (pauseGame.isPaused)
                 {
                     this.fire1.GetComponent<AudioSource>().audio.mute = false;
                     this.fire2.GetComponent<AudioSource>().audio.mute = false;
                     this.music.GetComponent<AudioSource>().audio.mute = false;
-                    pauseGame.p = false;
+                    pauseGame.isPaused = false;
                     pausecontroller.DebugPaused = false;
                     this.act_cam.active = true;
                     AdsManager.HideBanner();
@@ -71,19 +71,19 @@ public class pauseGame : MonoBehaviour
         // GUI.Button comes first, so the button is drawn every pass and the other conditions are
         // checked only on a click. Its size uses width on both sides to stay square, and 0.93 +
         // 0.065 keeps it inside the screen.
-        if (GUI.Button(new Rect(Screen.width * 0.93F, Screen.height * 0.0001F, Screen.width * 0.065F, Screen.width * 0.065F), this.btnPause, string.Empty) && !pauseGame.p && !LevelResultWindow.MissionSucceeded && !LevelResultWindow.MissionFailed && GameObject.Find("AS_ActionCamera") && !GameObject.Find("AS_ActionCamera").GetComponent<Camera>().enabled)
+        if (GUI.Button(new Rect(Screen.width * 0.93F, Screen.height * 0.0001F, Screen.width * 0.065F, Screen.width * 0.065F), this.btnPause, string.Empty) && !pauseGame.isPaused && !LevelResultWindow.MissionSucceeded && !LevelResultWindow.MissionFailed && GameObject.Find("AS_ActionCamera") && !GameObject.Find("AS_ActionCamera").GetComponent<Camera>().enabled)
         {
             this.fire1.GetComponent<AudioSource>().audio.mute = true;
             this.fire2.GetComponent<AudioSource>().audio.mute = true;
             this.music.GetComponent<AudioSource>().audio.mute = true;
-            pauseGame.p = true;
+            pauseGame.isPaused = true;
             pausecontroller.DebugPaused = true;
             this.act_cam.active = false;
             AdsManager.ShowHeyzapInterstitial();
             AdsManager.ShowBanner();
             Time.timeScale = 0.0F;
         }
-        if (pauseGame.p)
+        if (pauseGame.isPaused)
         {
             // Window id 3 must differ from other GUI.Window ids. The height of 0.657 times the
             // width matches the paused texture.
@@ -104,7 +104,7 @@ public class pauseGame : MonoBehaviour
             this.music.GetComponent<AudioSource>().audio.mute = false;
             AdsManager.HideBanner();
             Time.timeScale = 1.0F;
-            pauseGame.p = false;
+            pauseGame.isPaused = false;
             pausecontroller.DebugPaused = false;
         }
         if (GUI.Button(new Rect(Screen.width * 0.475F, Screen.height * 0.45F, Screen.width * 0.125F, Screen.width * 0.125F), this.btnMenu, string.Empty))
@@ -114,7 +114,7 @@ public class pauseGame : MonoBehaviour
             // scene would start frozen and paused.
             Application.LoadLevel(0);
             Time.timeScale = 1.0F;
-            pauseGame.p = false;
+            pauseGame.isPaused = false;
             pausecontroller.DebugPaused = false;
         }
         if (GUI.Button(new Rect(Screen.width * 0.29F, Screen.height * 0.45F, Screen.width * 0.125F, Screen.width * 0.125F), this.btnRestart, string.Empty))
@@ -122,7 +122,7 @@ public class pauseGame : MonoBehaviour
             this.act_cam.active = true;
             Application.LoadLevel(Application.loadedLevel);
             Time.timeScale = 1.0F;
-            pauseGame.p = false;
+            pauseGame.isPaused = false;
             pausecontroller.DebugPaused = false;
         }
     }

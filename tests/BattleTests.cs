@@ -105,7 +105,7 @@ public class BattleTests
 	public void EscapePausesAndResumesWithSoundsTimeAndTheActionCamera()
 	{
 		Play.Do("wait 0.1", "key Escape");
-		Assert.True(pauseGame.p && pausecontroller.DebugPaused);
+		Assert.True(pauseGame.isPaused && pausecontroller.DebugPaused);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.False(Play.Find("AS_ActionCamera").activeSelf);
 		Assert.True(new[] { "Fire1", "Fire2", "Music" }.All(n => Play.Get<AudioSource>(n).mute));
@@ -114,7 +114,7 @@ public class BattleTests
 		Assert.Contains("mmmm (x5)", Play.Do("wait 0.1"));
 
 		Assert.Contains("ad: hide banner", Play.Do("key Escape"));
-		Assert.False(pauseGame.p || pausecontroller.DebugPaused);
+		Assert.False(pauseGame.isPaused || pausecontroller.DebugPaused);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(Play.Find("AS_ActionCamera").activeSelf);
 		Assert.True(new[] { "Fire1", "Fire2", "Music" }.All(n => !Play.Get<AudioSource>(n).mute));
@@ -133,7 +133,7 @@ public class BattleTests
 		Play.Do("click 1231 42", "click 643 476");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(1f, Time.timeScale);
-		Assert.False(pauseGame.p);
+		Assert.False(pauseGame.isPaused);
 		Play.Do("wait 0.1", "click 1231 42", "click 880 476");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(1f, Time.timeScale);
@@ -145,11 +145,11 @@ public class BattleTests
 		Play.Do("wait 0.1");
 		LevelResultWindow.MissionSucceeded = true;
 		Play.Do("key Escape", "click 1231 42");
-		Assert.False(pauseGame.p);
+		Assert.False(pauseGame.isPaused);
 		LevelResultWindow.MissionSucceeded = false;
 		Play.Get<Camera>("AS_ActionCamera").enabled = true;
 		Play.Do("key Escape", "click 1231 42");
-		Assert.False(pauseGame.p);
+		Assert.False(pauseGame.isPaused);
 		Assert.Equal(1f, Time.timeScale);
 	}
 
