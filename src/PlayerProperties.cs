@@ -67,18 +67,18 @@ public class PlayerProperties : MonoBehaviour
         // key. That branch selects and saves 1, the pistol, so the next load takes the first branch.
         if (PlayerPrefs.GetInt("SelectedGun") == 1)
         {
-            this.SPlayerRotation.SelWeapon = 1;
+            this.SPlayerRotation.SelWeapon = this.SPlayerRotation.WEAPON_TT;
             this.GunTT.SetActive(true);
         }
         else if (PlayerPrefs.GetInt("SelectedGun") == 2)
         {
-            this.SPlayerRotation.SelWeapon = 2;
+            this.SPlayerRotation.SelWeapon = this.SPlayerRotation.WEAPON_GUN;
             this.GunMachine.SetActive(true);
             this.GunTT.SetActive(false);
         }
         else
         {
-            this.SPlayerRotation.SelWeapon = 1;
+            this.SPlayerRotation.SelWeapon = this.SPlayerRotation.WEAPON_TT;
             PlayerPrefs.SetInt("SelectedGun", 1);
             PlayerPrefs.Save();
         }
