@@ -2,8 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs L6 and L8-L11: enemy soldiers, pause, the zoom slider, the bullet camera and the
-/// bullet.</summary>
+/// <summary>Enemy soldiers, pause, the zoom slider, the bullet camera and the bullet.</summary>
 public class BattleTests
 {
 	public BattleTests() => Play.Start("level");

@@ -2,8 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs L1-L5 and L7: units, their health, timed arrivals, bombers, the bomb and the
-/// level result.</summary>
+/// <summary>Units, their health, timed arrivals, bombers, the bomb and the level result.</summary>
 public class LevelTests
 {
 	public LevelTests() => Play.Start("level");

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs M1-M6: the menu and ads scenes.</summary>
+/// <summary>The menu and ads scenes.</summary>
 public class MenuTests
 {
 	const string Play_ = "click 640 324", Share = "click 256 576", Sound = "click 512 576", Help = "click 768 576", More = "click 1024 576";

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs L12 and L13: the soldier's weapons and the radar, on Player1.</summary>
+/// <summary>The soldier's weapons and the radar, on Player1.</summary>
 public class SoldierTests
 {
 	const string Pistol = "click 104 236", Rockets = "click 104 344", MachineGun = "click 104 456";

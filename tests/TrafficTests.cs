@@ -3,8 +3,7 @@ using MimeVex;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs T1-T5: the traffic scene's traffic, follow camera, buttons, toggle and
-/// accelerometer.</summary>
+/// <summary>The traffic scene's traffic, follow camera, buttons, toggle and accelerometer.</summary>
 public class TrafficTests
 {
 	public TrafficTests() => Play.Start("traffic");
